@@ -1,0 +1,5 @@
+namespace BelviRo.com.norreno {
+
+    [System.CodeDom.Compiler.GeneratedCode("System.Web.Services", "4.0.30319.1")]
+    public delegate void PostSnLCompletedEventHandler(object sender, PostSnLCompletedEventArgs e);
+}
