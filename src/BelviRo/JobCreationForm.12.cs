@@ -61,7 +61,6 @@ namespace BelviRo
         private System.Windows.Forms.TabPage pgTrace;
         private System.Windows.Forms.CheckBox ckbTrace_Metrics;
         private JobCreationForm.DataFilters dataFilters;
-        private SortedList<string, object> MdFilter_Tokens;
 
         /// <summary>
         /// Merges the partitions of one picker group into PARTITION_LIST data filters, one filter

@@ -13,7 +13,6 @@ using System.Xml;
 namespace BelviRo {
 	partial class JobCreationForm : Form {
 		internal enum CurrPageType { Detailed, Wizard, Service }
-		internal enum LastPageType { Detailed, ExpTables, ImpTables, ExpSchemas, ImpSchemas }
 		internal enum StatusSeverity { Normal, Warning, Error }
 
 		#region Job Creation Item
