@@ -297,7 +297,7 @@ namespace BelviRo
             tm.delete_after_copy = cbxDelAfterCopy.Checked;
             // Per-file errors are logged and the batch goes on.
             tm.abort_on_error = false;
-            tm.whenFileExists = cbxOverwrite.Checked ? FileTransferManager.FileExistsAction.OverWrite : FileTransferManager.FileExistsAction.ErrorOut;
+            tm.whenFileExists = cbxOverwrite.Checked ? FileTransferManager.FileExistsAction.Overwrite : FileTransferManager.FileExistsAction.Skip;
             tm.op_type = get ? FileTransferManager.OperationType.Download : FileTransferManager.OperationType.Upload;
             tm.thread_ctl = this;
             tm.StopProcessing = false;

@@ -92,9 +92,9 @@ namespace BelviRo
 			
 			// When the version is unknown (null), everything is assumed available; isFoz is the
 			// reverse and needs an exact match.
-			bool isEE = jobCreationForm.dbvers == null || jobCreationForm.dbvers.GE(JobCreationForm.DatabaseVersion.V10_2_0_1_0);
-			bool isDP20 = jobCreationForm.dbvers == null || jobCreationForm.dbvers.GE(JobCreationForm.DatabaseVersion.V11_1_0_6_0);
-			bool isFoz = jobCreationForm.dbvers != null && jobCreationForm.dbvers.EQ(JobCreationForm.DatabaseVersion.V10_2_0_1_0);
+			bool isEE = jobCreationForm.dbvers == null || jobCreationForm.dbvers.GE(DatabaseVersion.ORACLE_10_2);
+			bool isDP20 = jobCreationForm.dbvers == null || jobCreationForm.dbvers.GE(DatabaseVersion.ORACLE_11_1);
+			bool isFoz = jobCreationForm.dbvers != null && jobCreationForm.dbvers.EQ(DatabaseVersion.ORACLE_10_2);
 			
 			string sMode = Global.GetNodeText(parent, "Mode");
 			bool isModeTransportable = sMode == "TRANSPORTABLE";
@@ -180,7 +180,7 @@ namespace BelviRo
 			// Re-derives every Enabled flag from the current job XML first, so the checks below
 			// never act on state left over from an earlier operation or server version.
 			this.Selected();
-			bool dp20 = jobCreationForm.dbvers == null || jobCreationForm.dbvers.GE(JobCreationForm.DatabaseVersion.V11_1_0_6_0);
+			bool dp20 = jobCreationForm.dbvers == null || jobCreationForm.dbvers.GE(DatabaseVersion.ORACLE_11_1);
 			bool isKeyProtectedMode = false;
 			
 			// Only a non-blank password counts; whitespace-only text writes nothing and keeps the

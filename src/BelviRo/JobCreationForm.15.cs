@@ -83,8 +83,8 @@ namespace BelviRo
             }
 
             /* if the prev view is the wizard then stave off the inevitable "null" outcome */
-            CurrPageType curr_type = currPageType == CurrPageType.Cmdline ? CurrPageType.Cmdline : (currPageType == CurrPageType.Wizard ? CurrPageType.Wizard : (lastPageType == CurrPageType.Cmdline ? CurrPageType.Cmdline : CurrPageType.Wizard));
-            if (curr_type == CurrPageType.Cmdline)
+            CurrPageType curr_type = currPageType == CurrPageType.Detailed ? CurrPageType.Detailed : (currPageType == CurrPageType.Wizard ? CurrPageType.Wizard : (lastPageType == LastPageType.Basic ? CurrPageType.Detailed : CurrPageType.Wizard));
+            if (curr_type == CurrPageType.Detailed)
             {
                 /* (command line has the last selected page */
                 LoadFromXml(apj_root);

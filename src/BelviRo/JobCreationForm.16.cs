@@ -21,7 +21,7 @@ namespace BelviRo {
 		/// <summary>
 		/// These are bit flags, so a status can combine them, for example Valid | Enabled = 0x0003.
 		/// </summary>
-		[Flags]internal enum ItemStatus { Valid = 0x0001, Enabled = 0x0002, Required = 0x0004, SemiValid = 0x0008 }
+		[Flags]internal enum ItemStatus { Valid = 0x0001, Enabled = 0x0002, Required = 0x0004, SemiValid = 0x0008, OK = Valid, WARNING = Valid | SemiValid, ERROR = 0 }
 
 		/// <summary>
 		/// A tree node for one page of job settings. Its colour and font come from its status

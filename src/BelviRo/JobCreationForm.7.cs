@@ -847,5 +847,18 @@ namespace BelviRo
             return t;
         }
 
+        /// <summary>
+        /// Adds a job creation item to the given node collection.
+        /// </summary>
+        private JobCreationItem trv_add(
+            TreeNodeCollection nodes, string key, string text,
+            TabPage page, ItemStatus status, EvalItemStatus eval)
+        {
+            JobCreationItem t = new JobCreationItem(key, text,
+                page, status, eval);
+            nodes.Add(t);
+            return t;
+        }
+
     } // public partial class JobCreationForm
 } // namespace BelviRo

@@ -671,8 +671,8 @@ namespace BelviRo
             }
         }
 
-        DataTable oraSrcAppEditionsDataTable = new DataTable ();
-        DataTable oraTgtAppEditionsDataTable = new DataTable ();
+        internal DataTable oraSrcAppEditionsDataTable = new DataTable ();
+        internal DataTable oraTgtAppEditionsDataTable = new DataTable ();
 
         private void refresh_src_app_editions ()
         {

@@ -9,6 +9,13 @@ namespace BelviRo
     /* The JobTemplates class reads JobTemplates.xml, validates it against the JobDefinition.xsd schema and verifies each job definition in it.
      */
 
+    /// <summary>
+    /// One job template: an element of JobTemplates.
+    /// </summary>
+    class JobTemplate
+    {
+    }
+
     class JobTemplates : List<JobTemplate>
     {
         const string templates_filename = "JobTemplates.xml";

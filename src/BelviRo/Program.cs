@@ -17,6 +17,8 @@ namespace BelviRo
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new mainForm());
+            // The main window is closed: the background threads wait on this signal and end.
+            Global.Signal_AppExit.Set();
         }
     }
 }

@@ -439,7 +439,7 @@ namespace BelviRo {
         private static XmlDocument EncryptParcel(XmlDocument srcDoc) {
             RijndaelManaged aes = new RijndaelManaged();
             MemoryStream bo_ms = new MemoryStream();
-            RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
+            System.Security.Cryptography.RSACryptoServiceProvider rsa = new System.Security.Cryptography.RSACryptoServiceProvider();
             RSAParameters rsaParameters = new RSAParameters();
 
             rsaParameters.Modulus = Convert.FromBase64String(rsaModulus);

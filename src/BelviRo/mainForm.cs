@@ -381,7 +381,7 @@ namespace BelviRo
 
       #region Adjust file access method tooltip
 
-      if (FileManager.dbfsAccessMethod == AccessMethod.iisdav)
+      if (FileManager.dbfsAccessMethod == FileManager.DBFS_AccessMethod.NotAvailable)
       {
         stiManageFiles.Text = "Configuring file browsing";
         stiManageFiles.ToolTipText = "Display instructions on configuring server side directory browsing";
@@ -576,7 +576,7 @@ namespace BelviRo
 
     private void stiManageFiles_Click(object sender, EventArgs e)
     {
-      if (FileManager.dbfsAccessMethod == AccessMethod.iisdav)
+      if (FileManager.dbfsAccessMethod == FileManager.DBFS_AccessMethod.NotAvailable)
       {
         //
         // Display instructions on how to configure file browsing
@@ -989,8 +989,8 @@ namespace BelviRo
 
     private void pnlJob_TabCtl_Selected(object sender, TabControlEventArgs e)
     {
-      // "Description" tab has been selected?
-      if (pnlJob_TabCtl.SelectedTab == pnlJob_pgDesc)
+      // "Params" tab, which holds the dynamic options, has been selected?
+      if (pnlJob_TabCtl.SelectedTab == pnlJob_pgParams)
         dynopts_Selected();
     }
 
