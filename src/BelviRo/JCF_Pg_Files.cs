@@ -114,7 +114,9 @@ namespace BelviRo
             btnNewDirCreate.Click += (sender, e) => create_directory();
 
             dgvDataFiles.RowEnter += (sender, e) => file_selected(e.RowIndex);
-            dgvDataFiles.RowsRemoved += (sender, e) => files_changed();
+            // Rows also go when the list is rebound while the form is being built; the job
+            // element exists only once the form is initialised.
+            dgvDataFiles.RowsRemoved += (sender, e) => { if (jobCreationForm.jobelm != null) files_changed(); };
             dgvDataFiles.CellFormatting += dgvDataFiles_CellFormatting;
 
             cbxDataFileDir.RefreshButtonVisible = true;

@@ -56,7 +56,7 @@ namespace BelviRo
 
         private void btnMdFilter_Add_Click(object sender, EventArgs e) { pgMdFilter_btnAdd_clicked(); }
 
-        private void dgvMdFilter_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { pgMdFilter_grid_rows_removed(); }
+        private void dgvMdFilter_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { if (jobelm != null) pgMdFilter_grid_rows_removed(); }
 
         private void dgvMdFilter_RowEnter(object sender, DataGridViewCellEventArgs e) { pgMdFilter_grid_currow_changed(e.RowIndex); }
 
@@ -92,7 +92,7 @@ namespace BelviRo
 
         private void btnMdRemap_Clear_Click(object sender, EventArgs e) { pgMdRemap_details_clear(); }
 
-        private void dgvMdRemap_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { pgMdRemap_grid_rows_removed(); }
+        private void dgvMdRemap_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { if (jobelm != null) pgMdRemap_grid_rows_removed(); }
 
         private void dgvMdRemap_RowEnter(object sender, DataGridViewCellEventArgs e) { pgMdRemap_grid_currow_changed(e.RowIndex); }
 
@@ -132,7 +132,7 @@ namespace BelviRo
 
         private void dgvMdTransf_RowEnter(object sender, DataGridViewCellEventArgs e) { pgMdTransf_grid_currow_changed(e.RowIndex); }
 
-        private void dgvMdTransf_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { pgMdTransf_grid_rows_removed(); }
+        private void dgvMdTransf_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { if (jobelm != null) pgMdTransf_grid_rows_removed(); }
 
         // Filter
 
@@ -156,7 +156,7 @@ namespace BelviRo
 
         private void dgvDtFilter_RowEnter(object sender, DataGridViewCellEventArgs e) { pgDtFilter_grid_currow_changed(e.RowIndex); }
 
-        private void dgvDtFilter_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { pgDtFilter_grid_rows_removed(); }
+        private void dgvDtFilter_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { if (jobelm != null) pgDtFilter_grid_rows_removed(); }
 
         // Remaps
 
@@ -178,7 +178,7 @@ namespace BelviRo
 
         private void dgvDtRemap_RowEnter(object sender, DataGridViewCellEventArgs e) { pgDtRemap_grid_currow_changed(e.RowIndex); }
 
-        private void dgvDtRemap_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { pgDtRemap_grid_rows_removed(); }
+        private void dgvDtRemap_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { if (jobelm != null) pgDtRemap_grid_rows_removed(); }
 
         // sampling
         private void gbxParams_Est_Enter(object sender, EventArgs e) { pgParams_Est_Enter(); }
@@ -249,7 +249,7 @@ namespace BelviRo
 
         private void btnParams_DataFile_Add_Click(object sender, EventArgs e) { edtParams_TTS_add_datafile(); }
 
-        private void dgvParamsDataFiles_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { edtParams_TTS_dfrows_removed(); }
+        private void dgvParamsDataFiles_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { if (jobelm != null) edtParams_TTS_dfrows_removed(); }
 
         private void dgvParamsDataFiles_RowEnter(object sender, DataGridViewCellEventArgs e) { edtParams_TTS_dfrow_enter(e.RowIndex); }
 

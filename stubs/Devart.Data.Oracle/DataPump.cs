@@ -66,7 +66,7 @@ CREATE TABLE dba_datapump_sessions (owner_name VARCHAR2(30), job_name VARCHAR2(3
 
 		// ---- arguments and errors ----
 
-		static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+		static readonly CultureInfo Inv = Inv;
 		static readonly Dictionary<string, decimal> constants = new Dictionary<string, decimal> {
 			{ "dbms_datapump.ku$_status_wip", 1 }, { "dbms_datapump.ku$_status_job_desc", 2 },
 			{ "dbms_datapump.ku$_status_job_status", 4 }, { "dbms_datapump.ku$_status_job_error", 8 } };
@@ -486,7 +486,7 @@ CREATE TABLE dba_datapump_sessions (owner_name VARCHAR2(30), job_name VARCHAR2(3
 
 		static void Tag(StringBuilder sb, string name, object value)
 		{
-			string s = value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : Convert.ToString(value, CultureInfo.InvariantCulture);
+			string s = value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss", Inv) : Convert.ToString(value, Inv);
 			if (!string.IsNullOrEmpty(s))
 				sb.Append('<').Append(name).Append('>').Append(SecurityElement.Escape(s)).Append("</").Append(name).Append('>');
 		}
@@ -498,8 +498,9 @@ CREATE TABLE dba_datapump_sessions (owner_name VARCHAR2(30), job_name VARCHAR2(3
 			sb.Append('<').Append(list).Append('>');
 			foreach (string line in lines) {
 				sb.Append('<').Append(item).Append('>');
-				if (line.StartsWith("ORA-") && line.Length > 9)
-					Tag(sb, "errorNumber", int.Parse(line.Substring(4, 5), Inv));
+				int code;
+				if (line.StartsWith("ORA-") && line.Length > 9 && int.TryParse(line.Substring(4, 5), NumberStyles.None, Inv, out code))
+					Tag(sb, "errorNumber", code);
 				Tag(sb, "LogText", line);
 				sb.Append("</").Append(item).Append('>');
 			}

@@ -1,3 +1,0 @@
-// TEMPORARY skeleton
-namespace BelviRo {
-}
