@@ -82,7 +82,7 @@ namespace BelviRo
             // skipped. Items with no Cargo are still taken.
             foreach (System.Windows.Forms.ListViewItem lvi in grp.Items)
             {
-                cg = lvi.Tag as ObjectsPickerForm.Cargo;
+                cg = (lvi.Tag as ZenriLia.TreeGridNode)?.Tag as ObjectsPickerForm.Cargo;
                 if (cg != null && cg.Excluded)
                     continue;
 

@@ -6,13 +6,15 @@ namespace BelviRo.Tests
 {
     public class ConnectTests
     {
+        public ConnectTests() { TestEnv.Init(); }
+
         [Fact]
         public void ConnectWithRightPasswordStartsMonitoringSeedJobs()
         {
             Database db = TestEnv.SrcDatabase;
 
             Assert.Equal("SYSTEM@ORCL", db.Key);
-            ToolStripItem connect = TestEnv.MainForm.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "stiConnectDb1");
+            ToolStripItem connect = TestEnv.ToolItem("stiConnectDb1");
             Assert.Equal("Connected to ORCL as SYSTEM", connect.Text);
             Assert.Equal("SYSTEM ORCL n", Properties.Settings.Default.ConnectHistory[0]);
             Assert.True(TestEnv.WaitFor(() => Global.visualJobList.Any(j => j.JobStatus == "COMPLETED")));

@@ -6,6 +6,8 @@ namespace BelviRo.Tests
 {
     public class MainWindowTests
     {
+        public MainWindowTests() { TestEnv.Init(); }
+
         [Fact]
         public void MainWindowShowsJobListAndConnectLabel()
         {
@@ -13,7 +15,7 @@ namespace BelviRo.Tests
 
             Assert.Same(form, Global.MainForm);
             Assert.Same(Global.visualJobList, ((BindingSource)form.lstJobs.DataSource).DataSource);
-            ToolStripItem connect = form.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "stiConnectDb1");
+            ToolStripItem connect = TestEnv.ToolItem("stiConnectDb1");
             Assert.Equal(Global.SrcDatabase == null ? "Specify source database" : "Connected to ORCL as SYSTEM", connect.Text);
             Assert.False(Global.Signal_AppExit.WaitOne(0));
         }

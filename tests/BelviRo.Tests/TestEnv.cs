@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using BelviRo;
 
@@ -9,19 +12,31 @@ using BelviRo;
 namespace BelviRo.Tests
 {
     /// <summary>
-    /// Points the Oracle stand-in at a fresh folder for this test run and opens the main window
-    /// once, as Program.Main does; tests then share it, like the program's one window.
+    /// Points the Oracle stand-in, the storage and settings folders and the SnL service URL at this
+    /// run's own places, then runs the main window as Program.Main does, on a UI thread of its own;
+    /// tests share it, like the program's one window, and work on it through OnUi.
     /// </summary>
     internal static class TestEnv
     {
         internal static readonly string Root = Path.Combine(Path.GetTempPath(), "belviro-tests-" + Guid.NewGuid().ToString("N"));
+        internal static readonly int SnLPort;
         private static mainForm main_form;
 
         static TestEnv()
         {
             Directory.CreateDirectory(Root);
-            Environment.SetEnvironmentVariable("BELVIRO_ORA_ROOT", Root);
+            Environment.SetEnvironmentVariable("BELVIRO_ORA_ROOT", Path.Combine(Root, "ora"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "data"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            SnLPort = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            Properties.Settings.Default["BelviRo_com_norreno_SnLService"] = "http://127.0.0.1:" + SnLPort + "/SnLService.asmx";
         }
+
+        /// <summary> Each test class calls this first, so the folders above are set before the program starts. </summary>
+        internal static void Init() { }
 
         internal static mainForm MainForm
         {
@@ -29,12 +44,47 @@ namespace BelviRo.Tests
             {
                 if (main_form == null)
                 {
-                    Application.EnableVisualStyles();
-                    main_form = new mainForm();
-                    main_form.Show();
-                    Application.DoEvents();
+                    ManualResetEvent shown = new ManualResetEvent(false);
+                    Thread ui = new Thread(() =>
+                    {
+                        Application.EnableVisualStyles();
+                        mainForm form = new mainForm();
+                        form.Shown += (s, e) => { main_form = form; shown.Set(); };
+                        Application.Run(form);
+                    });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.IsBackground = true;
+                    ui.Start();
+                    shown.WaitOne();
                 }
                 return main_form;
+            }
+        }
+
+        internal static void OnUi(Action action)
+        {
+            MainForm.Invoke(action);
+        }
+
+        internal static T OnUi<T>(Func<T> func)
+        {
+            return (T)MainForm.Invoke(func);
+        }
+
+        internal static ToolStripItem ToolItem(string name)
+        {
+            return MainForm.Controls.OfType<ToolStrip>().SelectMany(t => all_items(t.Items)).Single(i => i.Name == name);
+        }
+
+        private static System.Collections.Generic.IEnumerable<ToolStripItem> all_items(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem i in items)
+            {
+                yield return i;
+                ToolStripDropDownItem dd = i as ToolStripDropDownItem;
+                if (dd != null)
+                    foreach (ToolStripItem c in all_items(dd.DropDownItems))
+                        yield return c;
             }
         }
 
@@ -48,11 +98,12 @@ namespace BelviRo.Tests
             {
                 mainForm form = MainForm;
                 if (Global.SrcDatabase == null)
-                {
-                    form.connDlg1.Shown += fill_connect_dialog;
-                    form.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "stiConnectDb1").PerformClick();
-                    form.connDlg1.Shown -= fill_connect_dialog;
-                }
+                    OnUi(() =>
+                    {
+                        form.connDlg1.Shown += fill_connect_dialog;
+                        ToolItem("stiConnectDb1").PerformClick();
+                        form.connDlg1.Shown -= fill_connect_dialog;
+                    });
                 return Global.SrcDatabase;
             }
         }
@@ -66,28 +117,15 @@ namespace BelviRo.Tests
             dlg.DialogResult = DialogResult.OK;
         }
 
-        /// <summary> Connects as the program's Database class does; the server is a stand-in database of its own. </summary>
-        internal static Database Connect(string tns, string user = "SYSTEM", string password = "manager")
-        {
-            Database db = new Database(tns, user, password, false);
-            string err;
-            var conn = db.GetNewConnection(out err);
-            if (conn == null)
-                throw new InvalidOperationException(err);
-            conn.Dispose();
-            return db;
-        }
-
-        /// <summary> Pumps the window's messages until the condition holds or the time runs out. </summary>
-        internal static bool WaitFor(Func<bool> condition, int seconds = 20)
+        /// <summary> Polls until the condition holds or the time runs out. </summary>
+        internal static bool WaitFor(Func<bool> condition, int seconds = 30)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
                 if (DateTime.Now > end)
                     return false;
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
+                Thread.Sleep(100);
             }
             return true;
         }
