@@ -45,23 +45,23 @@ namespace BelviRo
 
             lblProduct.Font = new Font(Font.FontFamily, 12F, FontStyle.Bold);
             lblProduct.Location = new Point(12, 12);
-            lblProduct.Size = new Size(296, 24);
+            lblProduct.Size = new Size(296, 44);
             lblProduct.Text = "BelviRo";
 
-            lblVersion.Location = new Point(12, 42);
+            lblVersion.Location = new Point(12, 62);
             lblVersion.Size = new Size(296, 20);
 
-            lblLicense.Location = new Point(12, 66);
+            lblLicense.Location = new Point(12, 86);
             lblLicense.Size = new Size(296, 48);
 
             btnOK.Text = "OK";
             btnOK.DialogResult = DialogResult.OK;
-            btnOK.Location = new Point(233, 122);
+            btnOK.Location = new Point(233, 142);
             btnOK.Size = new Size(75, 23);
 
             AcceptButton = btnOK;
             CancelButton = btnOK;
-            ClientSize = new Size(320, 157);
+            ClientSize = new Size(320, 177);
             Controls.AddRange(new Control[] { lblProduct, lblVersion, lblLicense, btnOK });
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;

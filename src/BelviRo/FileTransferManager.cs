@@ -179,6 +179,8 @@ namespace BelviRo
         string format_status()
         {
             string ret;
+            // Read by the form's binding before the first batch is set up.
+            if (srcFiles == null) return string.Empty;
 
             DateTime est_finish_dtm = stop_dtm;
 

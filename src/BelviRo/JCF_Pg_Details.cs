@@ -173,6 +173,7 @@ namespace BelviRo {
             Boolean statusChanged = false;
 
             if (sender == edtJobName) {
+                System.Drawing.Color oldColor = edtJobName.BackColor;
                 if (edtJobName.Text.Length == 0
                     || Global.ValidOraName(edtJobName.Text)
                 ) {
@@ -182,6 +183,8 @@ namespace BelviRo {
                     edtJobName.BackColor = JobCreationForm.ContentsInvalid;
                     Global.MergeNode(jobCreationForm.jobelm, "JobName", (string)null);
                 }
+                // The page's validity follows the name's colour.
+                statusChanged = oldColor != edtJobName.BackColor;
 
             } else if (sender == cbxNetworkLink) {
                 // Parameters and statuses are re-evaluated only when the link goes from absent to

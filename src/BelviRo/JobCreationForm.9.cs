@@ -56,6 +56,7 @@ namespace BelviRo
 
         private void btnMdFilter_Add_Click(object sender, EventArgs e) { pgMdFilter_btnAdd_clicked(); }
 
+        // Mono raises RowsRemoved while InitializeComponent binds the grids, before Init makes jobelm.
         private void dgvMdFilter_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e) { if (jobelm != null) pgMdFilter_grid_rows_removed(); }
 
         private void dgvMdFilter_RowEnter(object sender, DataGridViewCellEventArgs e) { pgMdFilter_grid_currow_changed(e.RowIndex); }

@@ -1117,8 +1117,9 @@ namespace BelviRo {
     }
     private void sort_treeview(TreeGridNode parent) {
       var meta = parent.Tag as Cargo;
-      // Tablespaces hang directly under a text node and are sorted there. Under Schemas, only each
-      // loaded schema's objects are reordered, while the schema nodes keep their query order.
+      // Tablespaces hang directly under a text node and are sorted there. Under Schemas, each loaded
+      // schema's objects, and their loaded partitions, are reordered, while the schema nodes keep
+      // their query order.
       if (meta != null && meta.Type == NodeType.Text &&
           parent.Cells[0].Value.ToString() == node_text_tablespaces) {
         if(parent.Nodes.Count > 0)
@@ -1129,8 +1130,10 @@ namespace BelviRo {
       foreach (TreeGridNode node in parent.Nodes) {
         meta = node.Tag as Cargo;
         if(meta != null) {
-          if (meta.Type == NodeType.UserAccount && node.Nodes.Count > 0)
+          if (meta.Type == NodeType.UserAccount && node.Nodes.Count > 0) {
             sort_treeview_children(node);
+            sort_treeview(node);
+          }
           else if (meta.Type == NodeType.SchemaObject && node.Nodes.Count > 0)
             sort_treeview_children(node);
           else if(meta.Type == NodeType.Text)

@@ -102,6 +102,11 @@ namespace BelviRo
       // - make workers list use parent's background
       //
       bsVisualJobList.DataSource = Global.visualJobList;
+      // Assigning that DataSource clears the DataMember of the binding sources chained to it, so
+      // it is set again here for the job panes' lists (and below for JobDesc and JobParams).
+      bsJobFiles.DataMember = "JobFiles";
+      bsJobWorkers.DataMember = "JobWorkers";
+      bsJobProgress.DataMember = "JobProgress";
       lstJobs.DataSource = this.bsVisualJobList;
       pnlJob_lstWorkers.DataSource = this.bsJobWorkers;
       pnlJob_lstWorkers.ParentBackground = pnlJob;
@@ -183,6 +188,9 @@ namespace BelviRo
 
     void mainForm_FormClosing(object sender, FormClosingEventArgs e)
     {
+      // Job events stop reaching the form first: the workers raise a last one as they stop, and
+      // it would arrive at controls that are being disposed.
+      Global.jobEventsProcessor.JobEvent -= OnJobChange;
       // Bindings are detached before the monitor stops, so list changes raised while it shuts down
       // no longer reach the controls.
       pnlJob_dgvFiles.DataSource = null;
@@ -432,6 +440,22 @@ namespace BelviRo
         // Add (even if the job was previously there), remove, change state.
         Global.visualJobList.UpdateJob(e.Job);
 
+        // A change of the current job does not make the chained binding sources read the job
+        // panes' lists again (on Mono), so they are re-bound here. Mono's grids map their columns
+        // to the list's properties only when bound, so a grid bound before there was any job is
+        // bound again.
+        if (bsVisualJobList.Current != null && ((VisualJob)bsVisualJobList.Current).JobKey == e.Job.Key)
+        {
+          bsVisualJobList.ResetBindings(false);
+          foreach (DataGridView dgv in new DataGridView[] { pnlJob_dgvFiles, pnlJob_dgvDesc, pnlJob_dgvParams })
+            if (!dgv.Columns[0].IsDataBound)
+            {
+              object ds = dgv.DataSource;
+              dgv.DataSource = null;
+              dgv.DataSource = ds;
+            }
+        }
+
         // Revaluate control groups.
         visual_control_groups.Evaluate();
 
@@ -530,6 +554,9 @@ namespace BelviRo
       // per removed job.
       lstJobs.BeginUpdate();
       Global.visualJobList.RemoveMissingItems();
+      // The removals run with binding suspended, after which Mono does not show the job now
+      // current in the job details, so the bindings are read again.
+      bsVisualJobList.ResetBindings(false);
       pnlJob_lstProgress_ReloadContents();
       lstJobs.EndUpdate();
 
@@ -658,6 +685,10 @@ namespace BelviRo
       // The template panel is filled with this job's values, rendered off-screen, and the bitmap
       // is copied into the row bounds.
       lstJobsTmpl.DrawToBitmap(lstJobsDrawItemBmp, lstJobsTmpl.ClientRectangle);
+      // Mono's DrawToBitmap leaves out the child controls, so they are drawn over it.
+      foreach (Control c in lstJobsTmpl.Controls)
+        if (c.Visible)
+          c.DrawToBitmap(lstJobsDrawItemBmp, c.Bounds);
       // Transfer image
       eGraphics.DrawImage(lstJobsDrawItemBmp, eBounds.X, eBounds.Y);
     }
@@ -905,6 +936,9 @@ namespace BelviRo
       lstWksTmpl.GradientColor2 = ( Focused || Selected ? Color.LightBlue : Color.Silver );
 
       lstWksTmpl.DrawToBitmap(lstWksDrawItemBmp, lstWksTmpl.ClientRectangle);
+      foreach (Control c in lstWksTmpl.Controls)
+        if (c.Visible)
+          c.DrawToBitmap(lstWksDrawItemBmp, c.Bounds);
       // Transfer image
       eGraphics.DrawImage(lstWksDrawItemBmp, eBounds.X, eBounds.Y);
     }

@@ -66,7 +66,7 @@ CREATE TABLE dba_datapump_sessions (owner_name VARCHAR2(30), job_name VARCHAR2(3
 
 		// ---- arguments and errors ----
 
-		static readonly CultureInfo Inv = Inv;
+		static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 		static readonly Dictionary<string, decimal> constants = new Dictionary<string, decimal> {
 			{ "dbms_datapump.ku$_status_wip", 1 }, { "dbms_datapump.ku$_status_job_desc", 2 },
 			{ "dbms_datapump.ku$_status_job_status", 4 }, { "dbms_datapump.ku$_status_job_error", 8 } };

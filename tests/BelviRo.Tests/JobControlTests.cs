@@ -1,0 +1,129 @@
+using System.Linq;
+using System.Xml;
+using Xunit;
+
+namespace BelviRo.Tests
+{
+    public class JobControlTests
+    {
+        public JobControlTests() { TestEnv.Init(); }
+
+        private static XmlElement xml(string text)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(text);
+            return doc.DocumentElement;
+        }
+
+        /// <summary> Books a schema export of SCOTT as the job creation form's Create does, and waits for it in the list. </summary>
+        private static VisualJob create_job(string name)
+        {
+            Assert.NotNull(TestEnv.SrcDatabase);
+            Global.JobsMonitor.CreateJob(xml("<JobDefinition><JobName>" + name + "</JobName><Operation>EXPORT</Operation><Mode>SCHEMA</Mode><Files>"
+                + "<File><Directory>DATA_PUMP_DIR</Directory><Name>" + name + ".dmp</Name></File>"
+                + "<File><Directory>DATA_PUMP_DIR</Directory><Name>" + name + ".log</Name><Type>LOG_FILE</Type></File></Files>"
+                + "<MetadataFilters><MetadataFilter><Name>SCHEMA_LIST</Name><Value>'SCOTT'</Value></MetadataFilter></MetadataFilters></JobDefinition>"));
+            Assert.True(TestEnv.WaitFor(() => status(name) == "DEFINING"));
+            return job(name);
+        }
+
+        private static VisualJob job(string name)
+        {
+            return TestEnv.OnUi(() => Global.visualJobList.FirstOrDefault(j => j.JobName == name));
+        }
+
+        private static string status(string name)
+        {
+            VisualJob vj = job(name);
+            return vj == null ? null : vj.JobStatus;
+        }
+
+        private static bool progress_has(VisualJob vj, string text)
+        {
+            return TestEnv.OnUi(() => vj.JobProgress.Any(p => p.Val.Contains(text)));
+        }
+
+        [Fact]
+        public void StartedJobRunsToCompletionAndWritesItsLog()
+        {
+            VisualJob vj = create_job("CTL_RUN");
+            Global.JobsMonitor.ResumeJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => status("CTL_RUN") == "COMPLETED"));
+            Assert.True(progress_has(vj, "SCOTT"));
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(TestEnv.Root, "ora/ORCL/u01/app/oracle/admin/orcl/dpdump/CTL_RUN.log")));
+        }
+
+        [Fact]
+        public void PausedJobStopsAndResumesToCompletion()
+        {
+            VisualJob vj = create_job("CTL_PAUSE");
+            Global.JobsMonitor.ResumeJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => status("CTL_PAUSE") == "EXECUTING"));
+            Global.JobsMonitor.PauseJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => status("CTL_PAUSE") != "EXECUTING" && status("CTL_PAUSE") != "COMPLETED"));
+            Global.JobsMonitor.ResumeJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => status("CTL_PAUSE") == "COMPLETED"));
+        }
+
+        [Fact]
+        public void CancelledJobLeavesTheList()
+        {
+            VisualJob vj = create_job("CTL_KILL");
+            Global.JobsMonitor.KillJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() =>
+            {
+                TestEnv.OnUi(() => TestEnv.ToolItem("stiJobListRefresh").PerformClick());
+                return job("CTL_KILL") == null;
+            }));
+        }
+
+        [Fact]
+        public void RunningJobTakesDegreeLogEntryAndFile()
+        {
+            VisualJob vj = create_job("CTL_CHANGE");
+            Global.JobsMonitor.ResumeJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => status("CTL_CHANGE") == "EXECUTING"));
+            // Each change is sent once the worker is back to watching the job, as the Params tab does.
+            Assert.True(TestEnv.WaitFor(() => Global.JobsMonitor.AddFile(vj.JobKey, "DATA_PUMP_DIR", "CTL_CHANGE2.dmp", "")));
+            Assert.True(TestEnv.WaitFor(() => TestEnv.OnUi(() => vj.JobFiles.Any(f => f.Key.Contains("CTL_CHANGE2.dmp")))));
+            Assert.True(TestEnv.WaitFor(() => Global.JobsMonitor.LogEntry(vj.JobKey, "hello from the test", true)));
+            Assert.True(TestEnv.WaitFor(() => progress_has(vj, "hello from the test")));
+            Assert.True(TestEnv.WaitFor(() => Global.JobsMonitor.SetParallel(vj.JobKey, 2)));
+        }
+
+        [Fact]
+        public void ProgressTakesEachSourceOnceAndDropsCallStacks()
+        {
+            mainForm form = TestEnv.MainForm;
+            Job job = new Job("ORCL", "SYSTEM", "VISUAL_RULES");
+            VisualJob vj = new VisualJob(job);
+            job.CreationErrors = "bad name\nno file";
+            job.xmlJobErrors = xml("<errors><error><LogText>ORA-26535: too long</LogText></error>"
+                + "<error><LogText>----- PL/SQL Call Stack -----\nline 1</LogText></error></errors>");
+            job.xmlWorkInProgress = xml("<wips><wip><LogText>Processing TABLE</LogText></wip><wip><LogText /></wip></wips>");
+
+            var lines = TestEnv.OnUi(() => vj.JobProgress.Select(v => v.Source() + ":" + v.Val).ToList());
+            Assert.Equal(new[] {
+                "BelviRoError:bad name", "BelviRoError:no file", "DataPumpError:ORA-26535: too long",
+                "DataPumpWIP:The error usually indicates a problem with job parameters",
+                "DataPumpWIP:Please check BelviRo forum FAQ for details", "DataPumpWIP:Processing TABLE" }, lines);
+            Assert.Equal(6, TestEnv.OnUi(() => vj.JobProgress.Count));
+        }
+
+        [Fact]
+        public void WorkersAreMergedByNumberAndClearedWithTheStatus()
+        {
+            Job job = new Job("ORCL", "SYSTEM", "VISUAL_WORKERS");
+            VisualJob vj = new VisualJob(job);
+            job.xmlJobStatus = xml("<s><workers><worker><worker_number>1</worker_number><state>EXECUTING</state></worker></workers></s>");
+            Assert.Single(vj.JobWorkers);
+            job.xmlJobStatus = xml("<s><workers><worker><worker_number>1</worker_number><state>WORK WAITING</state></worker>"
+                + "<worker><worker_number>2</worker_number><state>EXECUTING</state></worker></workers></s>");
+            Assert.Equal(new[] { "1:WORK WAITING", "2:EXECUTING" }, vj.JobWorkers.Select(w => w.WorkerNumber + ":" + w.State));
+            job.xmlJobStatus = xml("<s><workers /></s>");
+            Assert.Equal(2, vj.JobWorkers.Count);
+            job.xmlJobStatus = null;
+            Assert.Empty(vj.JobWorkers);
+        }
+    }
+}
