@@ -334,6 +334,9 @@ namespace BelviRo
         {
             // Updates the message counter as each file is reached, so it follows the transfer.
             if(e.PropertyName == "CurrentIndex") SetErrorIndicator();
+            // Under Mono the bound bars and labels don't follow the manager's notifications, so
+            // they are read again once per chunk (the status text is the last one raised).
+            if (e.PropertyName == "TransferStatusText" || e.PropertyName == "CurrentIndex") bsFileTransfer.ResetBindings(false);
         }
 
         /// <summary>

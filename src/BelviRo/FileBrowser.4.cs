@@ -23,6 +23,8 @@ namespace BelviRo
             cbxDirs.DataSource = new DataView();
             fileBrowserFiles = new FileBrowserFiles();
             bsFiles.DataSource = fileBrowserFiles;
+            // An instance, not the designer's type, so the info grid's columns bind under Mono too.
+            bsFileInfo.DataSource = new FileBrowserInfos();
             splContainer1.Panel2Collapsed = true;
             // The right panel's designed width becomes its minimum.
             splContainer2.Panel2MinSize = splContainer2.Panel2.ClientSize.Width;

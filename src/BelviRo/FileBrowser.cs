@@ -123,7 +123,7 @@ namespace BelviRo
             
             bsFiles.Position = bsFiles.IndexOf(curSelectedFile);
             // New files were appended at the end, so an active column sort is applied again.
-            if(dgvFileInfo.SortOrder != SortOrder.None) dgvFileInfo.Sort(dgvFileInfo.SortedColumn, dgvFileInfo.SortOrder == SortOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending);
+            if(dgvFiles.SortOrder != SortOrder.None) dgvFiles.Sort(dgvFiles.SortedColumn, dgvFiles.SortOrder == SortOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending);
 
             Cursor.Current = Cursors.Default;
         }

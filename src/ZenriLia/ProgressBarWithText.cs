@@ -95,8 +95,9 @@ namespace ZenriLia
             }
             ControlPaint.DrawBorder(g, rc, SystemColors.ControlDark, ButtonBorderStyle.Solid);
 
+            // "%%" in the text stands for the percent done, e.g. "%%  1 MB / 2 MB" shows "50%  1 MB / 2 MB".
             if (!string.IsNullOrEmpty(Text))
-                TextRenderer.DrawText(g, Text, Font, rc, ForeColor,
+                TextRenderer.DrawText(g, Text.Replace("%%", (int)(part * 100) + "%"), Font, rc, ForeColor,
                     TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
         }
     }
