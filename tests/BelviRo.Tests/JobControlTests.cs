@@ -16,7 +16,7 @@ namespace BelviRo.Tests
         }
 
         /// <summary> Books a schema export of SCOTT as the job creation form's Create does, and waits for it in the list. </summary>
-        private static VisualJob create_job(string name)
+        internal static VisualJob create_job(string name)
         {
             Assert.NotNull(TestEnv.SrcDatabase);
             Global.JobsMonitor.CreateJob(xml("<JobDefinition><JobName>" + name + "</JobName><Operation>EXPORT</Operation><Mode>SCHEMA</Mode><Files>"
@@ -32,7 +32,7 @@ namespace BelviRo.Tests
             return TestEnv.OnUi(() => Global.visualJobList.FirstOrDefault(j => j.JobName == name));
         }
 
-        private static string status(string name)
+        internal static string status(string name)
         {
             VisualJob vj = job(name);
             return vj == null ? null : vj.JobStatus;

@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Devart.Data.Oracle;
+using Xunit;
+
+namespace BelviRo.Tests
+{
+    public class FileTests
+    {
+        private readonly OracleConnection conn;
+        private readonly OraDirectory dir;
+        private readonly string local = Path.Combine(TestEnv.Root, "local-" + Guid.NewGuid().ToString("N"));
+
+        public FileTests()
+        {
+            TestEnv.Init();
+            string err;
+            conn = TestEnv.SrcDatabase.GetNewConnection(out err);
+            dir = OraDirectory.GetList(conn).Single(d => d.Directory == "DATA_PUMP_DIR");
+            Directory.CreateDirectory(local);
+        }
+
+        /// <summary> Copies files as the file browser's Get and Put buttons do, and returns the transfer's messages. </summary>
+        private ZenriLia.LogMessages transfer(bool upload, OraDirectory from, OraDirectory to, bool overwrite, params string[] names)
+        {
+            FileTransferManager tm = new FileTransferManager();
+            tm.srcFiles = new FileBrowser.FileBrowserFiles();
+            tm.srcFiles.dir = from;
+            foreach (string n in names)
+                tm.srcFiles.Add(new FileBrowser.FileBrowserFile(n));
+            tm.dstDir = to;
+            tm.op_type = upload ? FileTransferManager.OperationType.Upload : FileTransferManager.OperationType.Download;
+            tm.whenFileExists = overwrite ? FileTransferManager.FileExistsAction.Overwrite : FileTransferManager.FileExistsAction.Skip;
+            tm.thread_ctl = TestEnv.MainForm;
+            tm.conn = conn;
+            tm.Prepare();
+            tm.TransferThread();
+            return tm.lgm;
+        }
+
+        private long listed_size(string name)
+        {
+            var f = FileManager.ListDir(conn, dir, "*", null).FirstOrDefault(x => x.FileName == name);
+            return f == null ? -1 : f.FileSize;
+        }
+
+        [Fact]
+        public void UploadListAndDownloadKeepTheBytes()
+        {
+            byte[] a = Enumerable.Range(0, 5000).Select(i => (byte)(i * 7)).ToArray();
+            File.WriteAllBytes(Path.Combine(local, "up_a.bin"), a);
+            File.WriteAllText(Path.Combine(local, "up_b.txt"), "second file");
+            var lgm = transfer(true, new OraDirectory(null, local, true, true), dir, false, "up_a.bin", "up_b.txt");
+            Assert.Equal(0u, lgm.Errors);
+            Assert.Equal(5000, listed_size("up_a.bin"));
+            Assert.Equal(11, listed_size("up_b.txt"));
+
+            string back = Path.Combine(local, "back");
+            Directory.CreateDirectory(back);
+            transfer(false, dir, new OraDirectory(null, back, true, true), false, "up_a.bin");
+            Assert.Equal(a, File.ReadAllBytes(Path.Combine(back, "up_a.bin")));
+        }
+
+        [Fact]
+        public void ExistingServerFileIsSkippedUnlessOverwriteIsChosen()
+        {
+            File.WriteAllText(Path.Combine(local, "same.txt"), "first");
+            transfer(true, new OraDirectory(null, local, true, true), dir, false, "same.txt");
+            File.WriteAllText(Path.Combine(local, "same.txt"), "second!");
+            transfer(true, new OraDirectory(null, local, true, true), dir, false, "same.txt");
+            Assert.Equal("first", FileManager.ReadTextFile(conn, "DATA_PUMP_DIR", "same.txt", out string err));
+            transfer(true, new OraDirectory(null, local, true, true), dir, true, "same.txt");
+            Assert.Equal("second!", FileManager.ReadTextFile(conn, "DATA_PUMP_DIR", "same.txt", out err));
+        }
+
+        [Fact]
+        public void RenameAndDeleteAndTheErrorOfAFileThatIsGone()
+        {
+            File.WriteAllText(Path.Combine(local, "ren.txt"), "x");
+            transfer(true, new OraDirectory(null, local, true, true), dir, false, "ren.txt");
+            FileManager.Rename(conn, "DATA_PUMP_DIR", "ren.txt", "DATA_PUMP_DIR", "ren2.txt", false);
+            Assert.Equal(-1, listed_size("ren.txt"));
+            Assert.Equal(1, listed_size("ren2.txt"));
+            FileManager.Remove(conn, "DATA_PUMP_DIR", "ren2.txt");
+            Assert.Equal(-1, listed_size("ren2.txt"));
+            Exception gone = Assert.ThrowsAny<Exception>(() => FileManager.Remove(conn, "DATA_PUMP_DIR", "ren2.txt"));
+            Assert.StartsWith("ORA-29283", gone.Message);
+        }
+
+        [Fact]
+        public void ExportDumpInfoAndItsLogText()
+        {
+            VisualJob vj = JobControlTests.create_job("FILE_EXP");
+            Global.JobsMonitor.ResumeJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => JobControlTests.status("FILE_EXP") == "COMPLETED"));
+
+            FileBrowser.FileBrowserFile dump = new FileBrowser.FileBrowserFile("FILE_EXP.dmp");
+            TestEnv.OnUi(() =>
+            {
+                TestEnv.ToolItem("stiManageFiles").PerformClick();
+                typeof(FileBrowser).GetMethod("FetchFileInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Global.fileBrowser, new object[] { dir, dump, null });
+                Global.fileBrowser.Hide();
+            });
+            Assert.Equal("DataPump Export", dump.FileType);
+            Assert.NotEmpty(dump.Infos);
+            Assert.Contains("FILE_EXP", FileManager.ReadTextFile(conn, "DATA_PUMP_DIR", "FILE_EXP.log", out string err));
+        }
+    }
+}
