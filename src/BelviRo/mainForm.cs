@@ -420,18 +420,19 @@ namespace BelviRo
 
     private void OnJobChange(object sender, JobEventArgs e)
     {
-      // Job events can come from monitor threads. Invoke blocks the caller until the UI thread has
-      // updated the list, so events are applied in order.
+      // Job events can come from monitor threads, some of them holding the jobs monitor's lock
+      // that the UI thread may be waiting for (JobsMonitor.CreateJob). BeginInvoke queues the
+      // update without waiting, and queued events are still applied in order.
       if (Global.MainForm.InvokeRequired)
       {
-        // It's on a different thread, so use Invoke.
+        // It's on a different thread, so use BeginInvoke.
 
         // Initialize the delegate.
         if (job_changed_delegate == null)
           job_changed_delegate = new JobChange_Callback(OnJobChange);
 
         // Invoke the delegate.
-        Global.MainForm.Invoke(job_changed_delegate, new object[] { sender, e });
+        Global.MainForm.BeginInvoke(job_changed_delegate, new object[] { sender, e });
       }
       else
       {

@@ -38,6 +38,18 @@ CREATE VIEW user_datapump_jobs AS
   SELECT job_name, operation, job_mode, state, degree, attached_sessions, datapump_sessions FROM dba_datapump_jobs
    WHERE owner_name = ora_user();
 CREATE TABLE dba_datapump_sessions (owner_name VARCHAR2(30), job_name VARCHAR2(30), inst_id NUMBER, saddr RAW(8), session_type VARCHAR2(14));
+-- what a job's master table keeps of its definition: its parameters (name, value) and its files
+-- (name the file's path on the server, file_type 1 dump, 3 log or 4 SQL file, value its size)
+CREATE TABLE ora_datapump_master (owner_name VARCHAR2(30), job_name VARCHAR2(30), name VARCHAR2(4000), file_type NUMBER, value);
+INSERT INTO ora_datapump_master VALUES
+  ('SYSTEM', 'SYS_EXPORT_FULL_01', 'CLIENT_COMMAND', NULL, 'system/******** full=y directory=DATA_PUMP_DIR dumpfile=full.dmp logfile=full.log keep_master=y'),
+  ('SYSTEM', 'SYS_EXPORT_FULL_01', 'KEEP_MASTER', NULL, 1),
+  ('SYSTEM', 'SYS_EXPORT_SCHEMA_01', 'CLIENT_COMMAND', NULL, 'system/******** directory=DATA_PUMP_DIR dumpfile=system.dmp logfile=system.log');
+INSERT INTO ora_datapump_master
+  SELECT 'SYSTEM', f.column1, rtrim(d.directory_path, '/') || '/' || f.column2, f.column3, 0
+    FROM (VALUES ('SYS_EXPORT_FULL_01', 'full.dmp', 1), ('SYS_EXPORT_FULL_01', 'full.log', 3),
+                 ('SYS_EXPORT_SCHEMA_01', 'system.dmp', 1), ('SYS_EXPORT_SCHEMA_01', 'system.log', 3)) f, dba_directories d
+   WHERE d.directory_name = 'DATA_PUMP_DIR';
 ";
 
 		internal static void Register()
@@ -141,6 +153,14 @@ CREATE TABLE dba_datapump_sessions (owner_name VARCHAR2(30), job_name VARCHAR2(3
 					j = new DataPumpJob(db, r[0].ToString(), r[1].ToString(), r[2].ToString(), r[3].ToString(),
 					                    state == "DEFINING" || state == "COMPLETED" ? state : "NOT RUNNING");
 					j.Degree = r.IsNull(5) ? 1 : Convert.ToInt32(r[5]);
+					foreach (DataRow d in db.Query("select name, file_type, value from ora_datapump_master where owner_name = :o and job_name = :n", "o", j.Owner, "n", j.Name).Rows)
+						if (d.IsNull(1))
+							j.Params[d[0].ToString()] = d.IsNull(2) ? null : d[2];
+						else {
+							string path = db.LocalPath(d[0].ToString());
+							j.Files.Add(new DataPumpJob.DumpFile { Path = path, Shown = d[0].ToString(), Type = Convert.ToInt32(d[1]), MaxSize = Convert.ToInt64(d[2]),
+							                                       Written = j.Operation == "EXPORT" && File.Exists(path) });
+						}
 					list.Add(j);
 					if (state != j.State)
 						Save(j);
@@ -157,10 +177,15 @@ CREATE TABLE dba_datapump_sessions (owner_name VARCHAR2(30), job_name VARCHAR2(3
 		{
 			ServerDatabase db = j.Db;
 			db.Execute("delete from dba_datapump_sessions where owner_name = :o and job_name = :n", "o", j.Owner, "n", j.Name);
+			db.Execute("delete from ora_datapump_master where owner_name = :o and job_name = :n", "o", j.Owner, "n", j.Name);
 			if (!j.Listed) {
 				db.Execute("delete from dba_datapump_jobs where owner_name = :o and job_name = :n", "o", j.Owner, "n", j.Name);
 				return;
 			}
+			foreach (KeyValuePair<string, object> p in j.Params)
+				db.Execute("insert into ora_datapump_master values (:o, :n, :p, null, :v)", "o", j.Owner, "n", j.Name, "p", p.Key, "v", p.Value);
+			foreach (DataPumpJob.DumpFile f in j.Files)
+				db.Execute("insert into ora_datapump_master values (:o, :n, :p, :t, :v)", "o", j.Owner, "n", j.Name, "p", f.Shown, "t", f.Type, "v", f.MaxSize);
 			int attached = 0;
 			foreach (KeyValuePair<decimal, Handle> h in handles)
 				if (h.Value.Job == j) {
@@ -174,6 +199,24 @@ CREATE TABLE dba_datapump_sessions (owner_name VARCHAR2(30), job_name VARCHAR2(3
 			object[] args = { "o", j.Owner, "n", j.Name, "op", j.Operation, "m", j.Mode, "s", j.State, "d", j.Degree, "a", attached, "ds", attached + (workers > 0 ? workers + 1 : 0) };
 			if (db.Execute("update dba_datapump_jobs set operation = :op, job_mode = :m, state = :s, degree = :d, attached_sessions = :a, datapump_sessions = :ds where owner_name = :o and job_name = :n", args) == 0)
 				db.Execute("insert into dba_datapump_jobs values (:o, :n, :op, :m, :s, :d, :a, :ds)", args);
+		}
+
+		/// <summary>When a server's database is made: each job the seed has COMPLETED has run, writing its log and dump files.</summary>
+		internal static void Made(ServerDatabase db)
+		{
+			lock (Sync)
+				foreach (DataPumpJob j in Jobs(db).FindAll(x => x.State == "COMPLETED"))
+					if (j.Prepare() == null)
+						j.Start(true);
+		}
+
+		/// <summary>A session ends: its handles go as by detach.</summary>
+		internal static void End(ServerSession session)
+		{
+			lock (Sync)
+				foreach (Handle h in new List<Handle>(handles.Values))
+					if (h.Session == session)
+						Detach(h);
 		}
 
 		/// <summary>Takes a job out of its server's list and the job views (a completed job's handles

@@ -206,7 +206,8 @@ namespace Devart.Data.Oracle
 		}
 		static string Nul(string s) { return s.Length == 0 ? null : s; }
 
-		internal void Start()
+		/// <summary>Runs the job on a thread of its own, or at once on this one (wait).</summary>
+		internal void Start(bool wait = false)
 		{
 			bool restart = StartTime != null;
 			if (restart)
@@ -228,16 +229,20 @@ namespace Devart.Data.Oracle
 			}
 			State = "EXECUTING";
 			Changes++;
-			Add(string.Format("{0} {1}:  ", restart ? "Restarting" : "Starting", Quoted), Wip);
+			object command;
+			Params.TryGetValue("CLIENT_COMMAND", out command);
+			Add(string.Format("{0} {1}:  {2}", restart ? "Restarting" : "Starting", Quoted, command), Wip);
 			stop = 0;
 			running = true;
-			new Thread(Run) { IsBackground = true, Name = "DataPump " + Name }.Start();
+			if (wait)
+				Run(0);
+			else
+				new Thread(() => Run(Math.Max(80, Math.Min(600, 4000 / Math.Max(1, plan.Count))))) { IsBackground = true, Name = "DataPump " + Name }.Start();
 		}
 
 		/// <summary>A few seconds in all: one step of the plan at a time, then COMPLETING and COMPLETED.</summary>
-		void Run()
+		void Run(int delay)
 		{
-			int delay = Math.Max(80, Math.Min(600, 4000 / Math.Max(1, plan.Count)));
 			int data = 0;
 			while (true) {
 				Thread.Sleep(delay);

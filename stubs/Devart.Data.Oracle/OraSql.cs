@@ -1,12 +1,15 @@
 // Stand-in for the Oracle server's SQL engine (Devart dotConnect Oracle stand-in), written for the
 // BelviRo project: Oracle SELECTs run on SQLite after the least rewriting (binds, rownum, @link,
-// sys., user, sysdate, package functions), and PL/SQL blocks are served by the routine they call.
+// sys., user, sysdate, package functions), PL/SQL blocks are served by the routine they call (or
+// their EXECUTE IMMEDIATE), and the DDL the program runs (drop table, create directory) is served.
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace Devart.Data.Oracle
@@ -306,6 +309,17 @@ namespace Devart.Data.Oracle
                 List<string> parts = Chain(toks, ref i);
                 i = SkipLink(toks, i, session);
                 int next = NextSignificant(toks, i);
+                if (parts.Count == 1 && string.Equals(parts[0], "execute", StringComparison.OrdinalIgnoreCase)
+                    && next < toks.Count && string.Equals(toks[next].Text, "immediate", StringComparison.OrdinalIgnoreCase))
+                {
+                    // served as a routine whose argument is the expression that gives the statement
+                    StringBuilder e = new StringBuilder();
+                    for (int j = next + 1; j < toks.Count && toks[j].Text != ";" && !new[] { "into", "using" }.Contains(toks[j].Text.ToLowerInvariant()); j++)
+                        e.Append(toks[j].Text);
+                    siteArgs.Add(e.ToString().Trim());
+                    handler = Routines.Find("execute immediate");
+                    return "execute immediate";
+                }
                 if (next >= toks.Count || toks[next].Text != "(")
                     continue;
                 if (first == null && parts.Count > 1)
@@ -333,6 +347,81 @@ namespace Devart.Data.Oracle
             throw Ora.Error(6550, string.Format("line 1, column 7:\nPLS-00201: identifier '{0}' must be declared", first ?? "BLOCK"));
         }
 
+        internal static void Register()
+        {
+            Routines.Register("execute immediate", ExecuteImmediate);
+            Routines.Register("dbms_assert.simple_sql_name", c =>
+            {
+                string name = Convert.ToString(c.Arg(1, null));
+                if (!simpleName.IsMatch(name))
+                    throw Ora.Error(44003, "invalid SQL name");
+                c.Out(0, null, name);
+            });
+        }
+
+        /// <summary> A name starting with a letter, then letters, digits, _, $ and #; or a quoted name; blanks around it. </summary>
+        static readonly Regex simpleName = new Regex(@"^\s*(\p{L}[\p{L}\p{Nd}_$#]*|""([^""]|"""")*"")\s*$");
+
+        /// <summary> EXECUTE IMMEDIATE: the expression is evaluated as SQL (with the block's binds), then run as a statement. </summary>
+        static void ExecuteImmediate(RoutineCall c)
+        {
+            List<object> binds = new List<object>();
+            ServerSession s = c.Session;
+            object text = s.Database.Run(s, Rewrite("SELECT " + c.SiteArgs[0] + " FROM dual", s, c.Parameters, binds), binds).Rows[0][0];
+            if (text is DBNull || text.ToString().Trim().Length == 0)
+                throw Ora.Error(6535, "statement string in EXECUTE IMMEDIATE is NULL or 0 length");
+            Statement(text.ToString().Trim(), s, new OracleParameterCollection());
+        }
+
+        /// <summary> A statement that is not a block: a query, or the DDL the stand-in knows. </summary>
+        internal static ResultSet Statement(string text, ServerSession session, OracleParameterCollection prms)
+        {
+            List<string> words = Tokenize(text, false).Where(t => t.Kind != Kind.Space).Take(4).Select(t => t.Text.ToLowerInvariant()).ToList();
+            string word = words.Count == 0 ? string.Empty : words[0];
+            if (word == "select" || word == "with" || word == "(")
+            {
+                List<object> binds = new List<object>();
+                string sql = Rewrite(text, session, prms, binds);
+                return session.Database.Run(session, sql, binds);
+            }
+            if (word == "drop" && words.Count > 1 && words[1] == "table")
+                DropTable(text, session);
+            else if (word == "create" && words.Contains("directory"))
+                CreateDirectory(text, session);
+            else
+                throw Ora.Error(900, "invalid SQL statement");
+            return null;
+        }
+
+        /// <summary> "create [or replace] directory name as 'path'": the directory (owned by SYS), its folder, and the creator's grants on it. </summary>
+        static void CreateDirectory(string sql, ServerSession session)
+        {
+            List<Token> toks = Tokenize(sql, false).Where(t => t.Kind != Kind.Space).ToList();
+            bool replace = string.Equals(toks[1].Text, "or", StringComparison.OrdinalIgnoreCase);
+            int i = replace ? 4 : 2;
+            if (toks.Count != i + 3 || (toks[i].Kind != Kind.Ident && toks[i].Kind != Kind.QuotedIdent)
+                || !string.Equals(toks[i + 1].Text, "as", StringComparison.OrdinalIgnoreCase) || toks[i + 2].Kind != Kind.String)
+                throw Ora.Error(922, "missing or invalid option");
+            string name = toks[i].Kind == Kind.QuotedIdent ? toks[i].Text.Trim('"') : toks[i].Text.ToUpperInvariant();
+            string path = toks[i + 2].Text.Substring(1, toks[i + 2].Text.Length - 2).Replace("''", "'");
+            ServerDatabase db = session.Database;
+            if (session.User != "SYS" && db.Run(session, "SELECT 1 FROM session_roles WHERE role = 'DBA'", new List<object>()).Rows.Count == 0)
+                throw Ora.Error(1031, "insufficient privileges");
+            if (db.Query("SELECT 1 FROM dba_directories WHERE directory_name = :d", "d", name).Rows.Count > 0)
+            {
+                if (!replace)
+                    throw Ora.Error(955, "name is already used by an existing object");
+                db.Execute("UPDATE dba_directories SET directory_path = :p WHERE directory_name = :d", "p", path, "d", name);
+            }
+            else
+            {
+                db.Execute("INSERT INTO dba_directories VALUES ('SYS', :d, :p)", "d", name, "p", path);
+                if (session.User != "SYS")
+                    db.Execute("INSERT INTO dba_tab_privs SELECT :u, 'SYS', :d, :u, column1, 'YES', 'NO' FROM (VALUES ('READ'), ('WRITE'), ('EXECUTE'))", "u", session.User, "d", name);
+            }
+            Directory.CreateDirectory(db.LocalPath(path));
+        }
+
         /// <summary> "drop table [owner.]name [purge]": the table, and the Data Pump job it is the master table of, leave the dictionary. </summary>
         internal static void DropTable(string sql, ServerSession session)
         {
@@ -351,12 +440,18 @@ namespace Devart.Data.Oracle
             if (owner != session.User && session.User != "SYS"
                 && db.Run(session, "SELECT 1 FROM session_roles WHERE role = 'DBA'", new List<object>()).Rows.Count == 0)
                 throw Ora.Error(1031, "insufficient privileges");
-            db.Execute("DELETE FROM dba_objects WHERE owner = :o AND object_name = :t AND object_type IN ('TABLE', 'TABLE PARTITION');"
-                     + "DELETE FROM dba_tables WHERE owner = :o AND table_name = :t;"
-                     + "DELETE FROM dba_tab_partitions WHERE table_owner = :o AND table_name = :t;"
-                     + "DELETE FROM dba_segments WHERE owner = :o AND segment_name = :t;"
-                     + "DELETE FROM dba_tab_privs WHERE owner = :o AND table_name = :t"
-                     + (jobs ? ";DELETE FROM dba_datapump_jobs WHERE owner_name = :o AND job_name = :t" : string.Empty), "o", owner, "t", table);
+            lock (DataPump.Sync)
+            {
+                db.Execute("DELETE FROM dba_objects WHERE owner = :o AND object_name = :t AND object_type IN ('TABLE', 'TABLE PARTITION');"
+                         + "DELETE FROM dba_tables WHERE owner = :o AND table_name = :t;"
+                         + "DELETE FROM dba_tab_partitions WHERE table_owner = :o AND table_name = :t;"
+                         + "DELETE FROM dba_segments WHERE owner = :o AND segment_name = :t;"
+                         + "DELETE FROM dba_tab_privs WHERE owner = :o AND table_name = :t"
+                         + (jobs ? ";DELETE FROM dba_datapump_jobs WHERE owner_name = :o AND job_name = :t;DELETE FROM ora_datapump_master WHERE owner_name = :o AND job_name = :t" : string.Empty), "o", owner, "t", table);
+                // the job goes with its row, and its handles with it
+                if (jobs)
+                    DataPump.Jobs(db);
+            }
         }
 
         /// <summary> A .NET value as SQLite binds it. </summary>

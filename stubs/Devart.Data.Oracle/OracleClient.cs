@@ -263,18 +263,7 @@ namespace Devart.Data.Oracle
                 Call(session, name, h, args);
                 return null;
             }
-            if (word == "select" || word == "with" || word == "(")
-            {
-                List<object> binds = new List<object>();
-                string sql = OraSql.Rewrite(text, session, Parameters, binds);
-                return session.Database.Run(session, sql, binds);
-            }
-            if (word == "drop" && text.Substring(4).TrimStart().StartsWith("table", StringComparison.OrdinalIgnoreCase))
-            {
-                OraSql.DropTable(text, session);
-                return null;
-            }
-            throw Ora.Error(900, "invalid SQL statement");
+            return OraSql.Statement(text, session, Parameters);
         }
 
         void Call(ServerSession session, string name, Action<RoutineCall> handler, List<string> siteArgs)

@@ -73,6 +73,7 @@ namespace Devart.Data.Oracle
             Execute("CREATE TABLE ora_seed (hash TEXT); INSERT INTO ora_seed VALUES (:h)", "h", hash);
             foreach (DataRow r in Query("SELECT directory_path FROM dba_directories").Rows)
                 Directory.CreateDirectory(LocalPath(r[0].ToString()));
+            DataPump.Made(this);
         }
 
         static SqliteConnection Open(string file)
@@ -254,6 +255,7 @@ namespace Devart.Data.Oracle
                     f.Dispose();
                 Files.Clear();
             }
+            DataPump.End(this);
         }
     }
 
@@ -332,6 +334,7 @@ namespace Devart.Data.Oracle
                     return;
                 initialized = true;
                 OraFunctions.RegisterAll();
+                OraSql.Register();
                 ServerFiles.Register();
                 DataPump.Register();
             }

@@ -17,10 +17,11 @@ namespace BelviRo.Tests
             ToolStripItem connect = TestEnv.ToolItem("stiConnectDb1");
             Assert.Equal("Connected to ORCL as SYSTEM", connect.Text);
             Assert.Equal("SYSTEM ORCL n", Properties.Settings.Default.ConnectHistory[0]);
-            Assert.True(TestEnv.WaitFor(() => Global.visualJobList.Any(j => j.JobStatus == "COMPLETED")));
-            VisualJob done = Global.visualJobList.First(j => j.JobStatus == "COMPLETED");
+            VisualJob done = null;
+            Assert.True(TestEnv.WaitFor(() => (done = TestEnv.OnUi(() => Global.visualJobList.FirstOrDefault(j => j.JobName == "SYS_EXPORT_FULL_01"))) != null
+                && done.JobStatus == "COMPLETED" && !string.IsNullOrEmpty(done.JobOperation)));
             Assert.Equal("SYSTEM", done.JobOwner);
-            Assert.False(string.IsNullOrEmpty(done.JobOperation));
+            Assert.Contains(TestEnv.OnUi(() => done.JobParams.Select(p => p.Key).ToList()), p => p.Contains("CLIENT_COMMAND"));
         }
 
         [Fact]
