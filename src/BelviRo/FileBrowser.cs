@@ -124,6 +124,9 @@ namespace BelviRo
             bsFiles.Position = bsFiles.IndexOf(curSelectedFile);
             // New files were appended at the end, so an active column sort is applied again.
             if(dgvFiles.SortOrder != SortOrder.None) dgvFiles.Sort(dgvFiles.SortedColumn, dgvFiles.SortOrder == SortOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending);
+            // The buttons follow the listed directory, also when no row is selected to raise a
+            // selection change (an empty directory).
+            visCtlGroup.Evaluate();
 
             Cursor.Current = Cursors.Default;
         }

@@ -42,6 +42,7 @@ namespace BelviRo
     private Bitmap             lstJobsDrawItemBmp;
 
     private Bitmap             lstWksDrawItemBmp;
+    private bool               lstWorkers_Rebinding;
 
     /// <summary>
     /// Starts at -2 rather than -1 so that the first selection check differs even when nothing is
@@ -447,7 +448,14 @@ namespace BelviRo
         // bound again.
         if (bsVisualJobList.Current != null && ((VisualJob)bsVisualJobList.Current).JobKey == e.Job.Key)
         {
+          // Mono's list box repaints itself at once each time its items are set again, many times
+          // in one reset, and worker items are costly to draw: with a few workers shown, the UI
+          // thread fell behind the job events and clicks waited. The workers list is drawn once,
+          // when the UI thread is idle.
+          lstWorkers_Rebinding = true;
           bsVisualJobList.ResetBindings(false);
+          lstWorkers_Rebinding = false;
+          pnlJob_lstWorkers.Invalidate();
           foreach (DataGridView dgv in new DataGridView[] { pnlJob_dgvFiles, pnlJob_dgvDesc, pnlJob_dgvParams })
             if (!dgv.Columns[0].IsDataBound)
             {
@@ -890,7 +898,7 @@ namespace BelviRo
     private void lstWorkers_DrawItem(int eIndex, Graphics eGraphics, Rectangle eBounds, DrawItemState eState)
     {
       // Verify that template control is displayable
-      if (eIndex < 0 || eIndex >= bsJobWorkers.Count || lstWksTmpl.ClientRectangle.Width <= 0 || lstWksTmpl.ClientRectangle.Height <= 0)
+      if (lstWorkers_Rebinding || eIndex < 0 || eIndex >= bsJobWorkers.Count || lstWksTmpl.ClientRectangle.Width <= 0 || lstWksTmpl.ClientRectangle.Height <= 0)
         return;
 
       bool Focused = (eState & DrawItemState.Focus) == DrawItemState.Focus;
@@ -1174,6 +1182,11 @@ namespace BelviRo
       if (!get_current_vj(out vj))
         return;
 
+      // Mono's NumericUpDown skips the first edit after it wrote its own text, so Value may not
+      // have taken the typed text yet: the degree that the box shows is taken into Value here.
+      decimal degree;
+      if (decimal.TryParse(edtJob_Degree.Text, out degree))
+        edtJob_Degree.Value = Math.Min(edtJob_Degree.Maximum, Math.Max(edtJob_Degree.Minimum, degree));
       if (Global.JobsMonitor.SetParallel(vj.JobKey, (int)edtJob_Degree.Value))
         dynopts_ShowStatus(true, "Scheduled change of parallel degree to " + edtJob_Degree.Value.ToString());
       else

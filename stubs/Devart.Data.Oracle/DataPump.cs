@@ -27,19 +27,21 @@ namespace Devart.Data.Oracle
 		static readonly Dictionary<string, List<DataPumpJob>> servers = new Dictionary<string, List<DataPumpJob>>();
 		static decimal last_handle;
 
-		/// <summary>The job views; two jobs of SYSTEM are there from the start.</summary>
+		/// <summary>The job views; two jobs of SYSTEM are there from the start: a finished export whose
+		/// master table is kept (NOT RUNNING, as a server shows it) and a job being defined.</summary>
 		const string Seed = @"
 CREATE TABLE dba_datapump_jobs (owner_name VARCHAR2(30), job_name VARCHAR2(30), operation VARCHAR2(30), job_mode VARCHAR2(30),
                                 state VARCHAR2(30), degree NUMBER, attached_sessions NUMBER, datapump_sessions NUMBER);
 INSERT INTO dba_datapump_jobs VALUES
-  ('SYSTEM', 'SYS_EXPORT_FULL_01', 'EXPORT', 'FULL', 'COMPLETED', 1, 0, 0),
+  ('SYSTEM', 'SYS_EXPORT_FULL_01', 'EXPORT', 'FULL', 'NOT RUNNING', 1, 0, 0),
   ('SYSTEM', 'SYS_EXPORT_SCHEMA_01', 'EXPORT', 'SCHEMA', 'DEFINING', 1, 0, 0);
 CREATE VIEW user_datapump_jobs AS
   SELECT job_name, operation, job_mode, state, degree, attached_sessions, datapump_sessions FROM dba_datapump_jobs
    WHERE owner_name = ora_user();
 CREATE TABLE dba_datapump_sessions (owner_name VARCHAR2(30), job_name VARCHAR2(30), inst_id NUMBER, saddr RAW(8), session_type VARCHAR2(14));
--- what a job's master table keeps of its definition: its parameters (name, value) and its files
--- (name the file's path on the server, file_type 1 dump, 3 log or 4 SQL file, value its size)
+-- what a job's master table keeps of its definition: its parameters (name, value), its files
+-- (name the file's path on the server, file_type 1 dump, 3 log or 4 SQL file, value its size) and
+-- its run (file_type 0: start time, steps done, network link, filters, remaps and transforms)
 CREATE TABLE ora_datapump_master (owner_name VARCHAR2(30), job_name VARCHAR2(30), name VARCHAR2(4000), file_type NUMBER, value);
 INSERT INTO ora_datapump_master VALUES
   ('SYSTEM', 'SYS_EXPORT_FULL_01', 'CLIENT_COMMAND', NULL, 'system/******** full=y directory=DATA_PUMP_DIR dumpfile=full.dmp logfile=full.log keep_master=y'),
@@ -156,12 +158,16 @@ INSERT INTO ora_datapump_master
 					foreach (DataRow d in db.Query("select name, file_type, value from ora_datapump_master where owner_name = :o and job_name = :n", "o", j.Owner, "n", j.Name).Rows)
 						if (d.IsNull(1))
 							j.Params[d[0].ToString()] = d.IsNull(2) ? null : d[2];
+						else if (Convert.ToInt32(d[1]) == 0)
+							j.Restore(d[0].ToString(), d[2]);
 						else {
 							string path = db.LocalPath(d[0].ToString());
 							j.Files.Add(new DataPumpJob.DumpFile { Path = path, Shown = d[0].ToString(), Type = Convert.ToInt32(d[1]), MaxSize = Convert.ToInt64(d[2]),
 							                                       Written = j.Operation == "EXPORT" && File.Exists(path) });
 						}
 					list.Add(j);
+					if (j.StartTime != null)
+						j.Prepare();
 					if (state != j.State)
 						Save(j);
 				}
@@ -186,6 +192,8 @@ INSERT INTO ora_datapump_master
 				db.Execute("insert into ora_datapump_master values (:o, :n, :p, null, :v)", "o", j.Owner, "n", j.Name, "p", p.Key, "v", p.Value);
 			foreach (DataPumpJob.DumpFile f in j.Files)
 				db.Execute("insert into ora_datapump_master values (:o, :n, :p, :t, :v)", "o", j.Owner, "n", j.Name, "p", f.Shown, "t", f.Type, "v", f.MaxSize);
+			foreach (KeyValuePair<string, object> r in j.Kept())
+				db.Execute("insert into ora_datapump_master values (:o, :n, :p, 0, :v)", "o", j.Owner, "n", j.Name, "p", r.Key, "v", r.Value);
 			int attached = 0;
 			foreach (KeyValuePair<decimal, Handle> h in handles)
 				if (h.Value.Job == j) {
@@ -196,16 +204,18 @@ INSERT INTO ora_datapump_master
 			if (workers > 0)
 				for (int w = 0; w <= workers; w++)
 					db.Execute("insert into dba_datapump_sessions values (:o, :n, 1, :a, :t)", "o", j.Owner, "n", j.Name, "a", (w + 1).ToString("X16"), "t", w == 0 ? "MASTER" : "WORKER");
-			object[] args = { "o", j.Owner, "n", j.Name, "op", j.Operation, "m", j.Mode, "s", j.State, "d", j.Degree, "a", attached, "ds", attached + (workers > 0 ? workers + 1 : 0) };
+			// a job still listed once it has completed keeps its master table: the view shows it NOT RUNNING
+			object[] args = { "o", j.Owner, "n", j.Name, "op", j.Operation, "m", j.Mode, "s", j.State == "COMPLETED" ? "NOT RUNNING" : j.State, "d", j.Degree, "a", attached, "ds", attached + (workers > 0 ? workers + 1 : 0) };
 			if (db.Execute("update dba_datapump_jobs set operation = :op, job_mode = :m, state = :s, degree = :d, attached_sessions = :a, datapump_sessions = :ds where owner_name = :o and job_name = :n", args) == 0)
 				db.Execute("insert into dba_datapump_jobs values (:o, :n, :op, :m, :s, :d, :a, :ds)", args);
 		}
 
-		/// <summary>When a server's database is made: each job the seed has COMPLETED has run, writing its log and dump files.</summary>
+		/// <summary>When a server's database is made: each finished job of the seed (NOT RUNNING, never
+		/// started) has run, writing its log and dump files.</summary>
 		internal static void Made(ServerDatabase db)
 		{
 			lock (Sync)
-				foreach (DataPumpJob j in Jobs(db).FindAll(x => x.State == "COMPLETED"))
+				foreach (DataPumpJob j in Jobs(db).FindAll(x => x.State == "NOT RUNNING" && x.StartTime == null))
 					if (j.Prepare() == null)
 						j.Start(true);
 		}
@@ -336,7 +346,7 @@ INSERT INTO ora_datapump_master
 					throw Fail(c, 31626, "job does not exist", null);
 				DataPumpJob job = mine[0];
 				decimal id = NewHandle(c, job, job.Log.Count);
-				if (job.State == "NOT RUNNING")
+				if (job.State == "NOT RUNNING" || job.State == "COMPLETED")
 					job.Reopen();
 				Save(job);
 				Return(c, id);
@@ -433,10 +443,11 @@ INSERT INTO ora_datapump_master
 							throw Fail(c, 39002, "invalid operation", "ORA-39000: bad dump file specification\nORA-31640: unable to open dump file \"" + f.Shown + "\" for read");
 						j.AddFile(f, 1, null);
 					}
-					string error = j.Prepare();
-					if (error != null)
-						throw Fail(c, 39002, "invalid operation", error);
 				}
+				// a job read back from its master table goes on from the steps it has done
+				string error = j.Prepare();
+				if (error != null)
+					throw Fail(c, 39002, "invalid operation", error);
 				j.Start();
 				Save(j);
 			}

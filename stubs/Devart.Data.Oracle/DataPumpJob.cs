@@ -85,6 +85,37 @@ namespace Devart.Data.Oracle
 				Header(file, Files.FindAll(f => f.Type == 1).Count);
 			Changes++;
 		}
+		/// <summary>What the master table keeps of the job's run, beside its parameters and files: its
+		/// start, the steps done, its network link and its filters, remaps and transforms (the values
+		/// of each joined by a unit separator).</summary>
+		internal List<KeyValuePair<string, object>> Kept()
+		{
+			var rows = new List<KeyValuePair<string, object>>();
+			if (StartTime != null) {
+				rows.Add(new KeyValuePair<string, object>("START_TIME", StartTime.Value.ToString("o", Inv)));
+				rows.Add(new KeyValuePair<string, object>("STEP", next));
+			}
+			if (RemoteLink != null)
+				rows.Add(new KeyValuePair<string, object>("REMOTE_LINK", RemoteLink));
+			foreach (KeyValuePair<string, List<string[]>> d in defs)
+				foreach (string[] v in d.Value)
+					rows.Add(new KeyValuePair<string, object>(d.Key, string.Join("\u001f", Array.ConvertAll(v, x => x ?? string.Empty))));
+			return rows;
+		}
+		/// <summary>One row of Kept, read back from the master table.</summary>
+		internal void Restore(string name, object value)
+		{
+			string s = Convert.ToString(value, Inv);
+			if (name == "START_TIME")
+				StartTime = DateTime.Parse(s, Inv, DateTimeStyles.RoundtripKind);
+			else if (name == "STEP")
+				next = Convert.ToInt32(value, Inv);
+			else if (name == "REMOTE_LINK")
+				RemoteLink = s;
+			else
+				Define(name, Array.ConvertAll(s.Split('\u001f'), x => x.Length == 0 ? null : x));
+		}
+
 		internal string FileOf(int type, bool shown = false)
 		{
 			DumpFile f = Files.Find(x => x.Type == type);
@@ -187,22 +218,46 @@ namespace Devart.Data.Oracle
 				}
 			try {
 				objs = Filter(objs);
+				foreach (string[] f in Defs("data_filter"))
+					foreach (Obj o in objs.FindAll(x => x.Data && (f[2] == null || f[2] == x.Table) && (f[3] == null || f[3] == x.Owner)))
+						if (f[0] == "INCLUDE_ROWS" && f[1] == "0" || f[0] == "PARTITION_LIST" && o.Partition != null && !Names(f[1]).Contains(o.Partition))
+							objs.Remove(o);
+						else if (f[0] == "SAMPLE" || f[0] == "SUBQUERY") {
+							decimal[] part = f[0] == "SAMPLE" ? new[] { decimal.Parse(f[1], Inv), 100m } : Selected(o, f[1]);
+							o.Rows = (long)(o.Rows * part[0] / part[1]);
+							o.Bytes = (long)(o.Bytes * part[0] / part[1]);
+						}
 			} catch (Exception ex) {
 				return ex.Message;
 			}
-			foreach (string[] f in Defs("data_filter"))
-				foreach (Obj o in objs.FindAll(x => x.Data && (f[2] == null || f[2] == x.Table) && (f[3] == null || f[3] == x.Owner)))
-					if (f[0] == "INCLUDE_ROWS" && f[1] == "0")
-						objs.Remove(o);
-					else if (f[0] == "SAMPLE") {
-						decimal pct = decimal.Parse(f[1], Inv);
-						o.Rows = (long)(o.Rows * pct / 100);
-						o.Bytes = (long)(o.Bytes * pct / 100);
-					}
 			plan = export ? ExportPlan(objs) : ImportPlan(objs);
 			object_steps = plan.FindAll(s => s.Obj != null).Count;
 			data_steps = plan.FindAll(s => s.Obj != null && s.Obj.Data).Count;
+			// a job read back from its master table has done its first steps already
+			for (int i = 0; i < next && i < plan.Count; i++) {
+				DoneBytes += plan[i].Obj != null && plan[i].Obj.Data ? plan[i].Obj.Bytes : 0;
+				Errors += plan[i].Kind == Error && plan[i].Text != null ? 1 : 0;
+			}
 			return null;
+		}
+		/// <summary>The names of a PARTITION_LIST: unquoted ones in upper case.</summary>
+		static List<string> Names(string list)
+		{
+			var names = new List<string>();
+			foreach (string n in list.Split(','))
+				names.Add(n.Trim().StartsWith("'") || n.Trim().StartsWith("\"") ? n.Trim().Trim('\'', '"') : n.Trim().ToUpperInvariant());
+			return names;
+		}
+		/// <summary>SUBQUERY: the rows of a table that the subquery keeps and all its rows, counted by
+		/// the server's SQL on the rows the seed holds for it (a table named "OWNER.TABLE"); a table
+		/// without rows there keeps them all.</summary>
+		decimal[] Selected(Obj o, string subquery)
+		{
+			string rows = "\"" + o.Owner + "." + o.Table + "\"";
+			if (Db.Query("select 1 from sqlite_master where type = 'table' and name = :t", "t", rows.Trim('"')).Rows.Count == 0)
+				return new[] { 1m, 1m };
+			decimal all = Convert.ToDecimal(Db.Query("select count(*) from " + rows).Rows[0][0]);
+			return new[] { Convert.ToDecimal(Db.Query("select count(*) from " + rows + " ku$ " + subquery).Rows[0][0]), Math.Max(all, 1) };
 		}
 		static string Nul(string s) { return s.Length == 0 ? null : s; }
 

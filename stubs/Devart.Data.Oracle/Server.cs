@@ -372,6 +372,7 @@ namespace Devart.Data.Oracle
             ServerSession.Current = session;
             try { handler(call); }
             catch (OracleException) { throw; }
+            catch (ThreadAbortException) { throw; }
             catch (Exception x) { throw Ora.Error(600, "internal error code, arguments: [" + name + "], [" + x.Message + "]"); }
             finally { ServerSession.Current = prev; }
             if (cancelled.WaitOne(0))

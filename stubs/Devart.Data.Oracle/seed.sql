@@ -191,6 +191,17 @@ INSERT INTO dba_tables VALUES
   ('HR',    'EMPLOYEES',   'EXAMPLE', 'VALID', 107,   5,   69, 'NO',  'N', '2011-09-17 10:20:02'),
   ('HR',    'JOB_HISTORY', 'EXAMPLE', 'VALID', 10,    5,   31, 'NO',  'N', '2011-09-17 10:20:02');
 
+-- the rows of SCOTT.EMP, which a job's SUBQUERY data filter is run on (tables without rows here keep their NUM_ROWS)
+CREATE TABLE "SCOTT.EMP" (empno NUMBER, ename VARCHAR2(10), job VARCHAR2(9), mgr NUMBER, hiredate DATE, sal NUMBER, comm NUMBER, deptno NUMBER);
+INSERT INTO "SCOTT.EMP" VALUES
+  (7369, 'SMITH', 'CLERK', 7902, '1980-12-17', 800, NULL, 20), (7499, 'ALLEN', 'SALESMAN', 7698, '1981-02-20', 1600, 300, 30),
+  (7521, 'WARD', 'SALESMAN', 7698, '1981-02-22', 1250, 500, 30), (7566, 'JONES', 'MANAGER', 7839, '1981-04-02', 2975, NULL, 20),
+  (7654, 'MARTIN', 'SALESMAN', 7698, '1981-09-28', 1250, 1400, 30), (7698, 'BLAKE', 'MANAGER', 7839, '1981-05-01', 2850, NULL, 30),
+  (7782, 'CLARK', 'MANAGER', 7839, '1981-06-09', 2450, NULL, 10), (7788, 'SCOTT', 'ANALYST', 7566, '1987-04-19', 3000, NULL, 20),
+  (7839, 'KING', 'PRESIDENT', NULL, '1981-11-17', 5000, NULL, 10), (7844, 'TURNER', 'SALESMAN', 7698, '1981-09-08', 1500, 0, 30),
+  (7876, 'ADAMS', 'CLERK', 7788, '1987-05-23', 1100, NULL, 20), (7900, 'JAMES', 'CLERK', 7698, '1981-12-03', 950, NULL, 30),
+  (7902, 'FORD', 'ANALYST', 7566, '1981-12-03', 3000, NULL, 20), (7934, 'MILLER', 'CLERK', 7782, '1982-01-23', 1300, NULL, 10);
+
 CREATE VIEW all_tables AS
   SELECT t.* FROM dba_tables t WHERE EXISTS (SELECT 1 FROM all_objects o WHERE o.owner = t.owner AND o.object_name = t.table_name AND o.object_type = 'TABLE');
 CREATE VIEW user_tables AS

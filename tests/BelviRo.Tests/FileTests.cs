@@ -90,6 +90,25 @@ namespace BelviRo.Tests
         }
 
         [Fact]
+        public void ListingAnEmptyDirectoryEnablesUpload()
+        {
+            using (OracleCommand cmd = new OracleCommand("create or replace directory EMPTY_DIR as '/u01/empty'", conn))
+                cmd.ExecuteNonQuery();
+            TestEnv.OnUi(() =>
+            {
+                FileBrowser fb = Global.fileBrowser;
+                TestEnv.ToolItem("stiManageFiles").PerformClick();
+                TestEnv.Field<System.Windows.Forms.Button>(fb, "btnRefreshDirs").PerformClick();
+                System.Windows.Forms.ComboBox dirs = TestEnv.Field<ZenriLia.MultiColumnCombobox>(fb, "cbxDirs");
+                dirs.SelectedIndex = dirs.FindStringExact("EMPTY_DIR");
+                TestEnv.Field<System.Windows.Forms.Button>(fb, "btnListFiles").PerformClick();
+                Assert.Equal(0, TestEnv.Field<System.Windows.Forms.DataGridView>(fb, "dgvFiles").RowCount);
+                Assert.True(TestEnv.Field<System.Windows.Forms.Button>(fb, "btnPutFiles").Enabled);
+                fb.Hide();
+            });
+        }
+
+        [Fact]
         public void ExportDumpInfoAndItsLogText()
         {
             VisualJob vj = JobControlTests.create_job("FILE_EXP");

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using Xunit;
 
@@ -16,13 +17,13 @@ namespace BelviRo.Tests
         }
 
         /// <summary> Books a schema export of SCOTT as the job creation form's Create does, and waits for it in the list. </summary>
-        internal static VisualJob create_job(string name)
+        internal static VisualJob create_job(string name, string data_filters = "")
         {
             Assert.NotNull(TestEnv.SrcDatabase);
             Global.JobsMonitor.CreateJob(xml("<JobDefinition><JobName>" + name + "</JobName><Operation>EXPORT</Operation><Mode>SCHEMA</Mode><Files>"
                 + "<File><Directory>DATA_PUMP_DIR</Directory><Name>" + name + ".dmp</Name></File>"
                 + "<File><Directory>DATA_PUMP_DIR</Directory><Name>" + name + ".log</Name><Type>LOG_FILE</Type></File></Files>"
-                + "<MetadataFilters><MetadataFilter><Name>SCHEMA_LIST</Name><Value>'SCOTT'</Value></MetadataFilter></MetadataFilters></JobDefinition>"));
+                + "<MetadataFilters><MetadataFilter><Name>SCHEMA_LIST</Name><Value>'SCOTT'</Value></MetadataFilter></MetadataFilters>" + data_filters + "</JobDefinition>"));
             Assert.True(TestEnv.WaitFor(() => status(name) == "DEFINING"));
             return job(name);
         }
@@ -65,6 +66,43 @@ namespace BelviRo.Tests
             Assert.True(TestEnv.WaitFor(() => status("CTL_PAUSE") == "COMPLETED"));
         }
 
+        private static string dump_dir = System.IO.Path.Combine(TestEnv.Root, "ora/ORCL/u01/app/oracle/admin/orcl/dpdump");
+
+        [Fact]
+        public void PausedJobReadBackFromTheServerGoesOnWhereItStopped()
+        {
+            VisualJob vj = create_job("CTL_RESTART");
+            Global.JobsMonitor.ResumeJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => status("CTL_RESTART") == "EXECUTING"));
+            Global.JobsMonitor.PauseJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => status("CTL_RESTART") == "IDLING"));
+            long paused = new System.IO.FileInfo(System.IO.Path.Combine(dump_dir, "CTL_RESTART.dmp")).Length;
+
+            // As after a restart: the server knows its jobs from their rows and master tables only.
+            System.Type pump = typeof(Devart.Data.Oracle.OracleConnection).Assembly.GetType("Devart.Data.Oracle.DataPump");
+            foreach (string f in new[] { "servers", "handles" })
+                ((System.Collections.IDictionary)pump.GetField(f, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+            Assert.True(TestEnv.WaitFor(() => TestEnv.OnUi(() => vj.JobProgress.Count(p => p.Val.Contains("has been reopened"))) == 2));
+            Global.JobsMonitor.ResumeJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => status("CTL_RESTART") == "COMPLETED"));
+            Assert.Contains("Restarting \"SYSTEM\".\"CTL_RESTART\"", System.IO.File.ReadAllText(System.IO.Path.Combine(dump_dir, "CTL_RESTART.log")));
+            Assert.True(new System.IO.FileInfo(System.IO.Path.Combine(dump_dir, "CTL_RESTART.dmp")).Length > paused);
+        }
+
+        [Fact]
+        public void DataFiltersLimitPartitionsAndRows()
+        {
+            VisualJob vj = create_job("CTL_FILTER", "<DataFilters>"
+                + "<DataFilter><Name>PARTITION_LIST</Name><Value>SALES_Q1, SALES_Q2</Value><Table>SALES</Table><Schema>SCOTT</Schema></DataFilter>"
+                + "<DataFilter><Name>SUBQUERY</Name><Value>WHERE DEPTNO = 10</Value><Table>EMP</Table><Schema>SCOTT</Schema></DataFilter></DataFilters>");
+            Global.JobsMonitor.ResumeJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => status("CTL_FILTER") == "COMPLETED"));
+            string log = System.IO.File.ReadAllText(System.IO.Path.Combine(dump_dir, "CTL_FILTER.log"));
+            Assert.Contains("\"SALES\":\"SALES_Q2\"", log);
+            Assert.DoesNotContain("\"SALES\":\"SALES_Q3\"", log);
+            Assert.Matches("\"SCOTT\"\\.\"EMP\" .* 3 rows", log);
+        }
+
         [Fact]
         public void CancelledJobLeavesTheList()
         {
@@ -83,12 +121,25 @@ namespace BelviRo.Tests
             VisualJob vj = create_job("CTL_CHANGE");
             Global.JobsMonitor.ResumeJob(vj.JobKey);
             Assert.True(TestEnv.WaitFor(() => status("CTL_CHANGE") == "EXECUTING"));
+            // The degree typed into the Params tab is the one applied, also after an earlier Apply.
+            mainForm form = TestEnv.MainForm;
+            TestEnv.OnUi(() =>
+            {
+                form.bsVisualJobList.Position = form.bsVisualJobList.IndexOf(vj);
+                TestEnv.Field<TabControl>(form, "pnlJob_TabCtl").SelectedTab = TestEnv.Field<TabPage>(form, "pnlJob_pgParams");
+            });
+            foreach (string degree in new[] { "2", "3" })
+                Assert.True(TestEnv.WaitFor(() => TestEnv.OnUi(() =>
+                {
+                    TestEnv.Field<NumericUpDown>(form, "edtJob_Degree").Text = degree;
+                    TestEnv.Field<Button>(form, "btnJob_Degree").PerformClick();
+                    return TestEnv.Field<Label>(form, "lblJob_DynOpStatus").Text == "Scheduled change of parallel degree to " + degree;
+                })));
             // Each change is sent once the worker is back to watching the job, as the Params tab does.
             Assert.True(TestEnv.WaitFor(() => Global.JobsMonitor.AddFile(vj.JobKey, "DATA_PUMP_DIR", "CTL_CHANGE2.dmp", "")));
             Assert.True(TestEnv.WaitFor(() => TestEnv.OnUi(() => vj.JobFiles.Any(f => f.Key.Contains("CTL_CHANGE2.dmp")))));
             Assert.True(TestEnv.WaitFor(() => Global.JobsMonitor.LogEntry(vj.JobKey, "hello from the test", true)));
             Assert.True(TestEnv.WaitFor(() => progress_has(vj, "hello from the test")));
-            Assert.True(TestEnv.WaitFor(() => Global.JobsMonitor.SetParallel(vj.JobKey, 2)));
         }
 
         [Fact]

@@ -117,6 +117,12 @@ namespace BelviRo.Tests
             dlg.DialogResult = DialogResult.OK;
         }
 
+        /// <summary> A private field of the program's object, e.g. a control of a form. </summary>
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
         /// <summary> Polls until the condition holds or the time runs out. </summary>
         internal static bool WaitFor(Func<bool> condition, int seconds = 30)
         {
