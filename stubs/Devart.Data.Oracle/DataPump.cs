@@ -372,6 +372,7 @@ INSERT INTO ora_datapump_master
 				if (type == 1 && j.Operation != "EXPORT" && DataPumpJob.ReadHeader(f.Path) == null)
 					throw Invalid(c, "ORA-39000: bad dump file specification\nORA-31619: invalid dump file \"" + f.Shown + "\"");
 				j.AddFile(f, type, S(c, 3));
+				Save(j);
 			}
 		}
 
@@ -383,8 +384,11 @@ INSERT INTO ora_datapump_master
 				values[i] = S(c, i + 1);
 			if (values[0] == null)
 				throw Invalid(c, "The " + routine + " needs a name.");
-			lock (Sync)
-				Defining(c).Define(routine, values);
+			lock (Sync) {
+				DataPumpJob j = Defining(c);
+				j.Define(routine, values);
+				Save(j);
+			}
 		}
 
 		static void SetParameter(RoutineCall c)
@@ -396,6 +400,7 @@ INSERT INTO ora_datapump_master
 			lock (Sync) {
 				DataPumpJob j = Defining(c);
 				j.Params[name] = value;
+				Save(j);
 			}
 		}
 
