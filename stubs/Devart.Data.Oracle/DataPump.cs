@@ -178,8 +178,12 @@ INSERT INTO ora_datapump_master
 			return list;
 		}
 
-		/// <summary>Writes the job's row and its sessions into the job views (or removes them).</summary>
+		/// <summary>Writes the job's row and its sessions into the job views (or removes them), at once.</summary>
 		internal static void Save(DataPumpJob j)
+		{
+			j.Db.Atomic(() => Write(j));
+		}
+		static void Write(DataPumpJob j)
 		{
 			ServerDatabase db = j.Db;
 			db.Execute("delete from dba_datapump_sessions where owner_name = :o and job_name = :n", "o", j.Owner, "n", j.Name);

@@ -129,6 +129,19 @@ namespace Devart.Data.Oracle
                     finally { OraFunctions.ThrowPending(); }
         }
 
+        /// <summary> Runs the writes as one transaction, as a server commits them: all of them or none,
+        /// also when the process ends or the thread is aborted half way. </summary>
+        internal void Atomic(Action writes)
+        {
+            lock (sync)
+            {
+                Execute("BEGIN");
+                try { writes(); }
+                catch { Execute("ROLLBACK"); throw; }
+                Execute("COMMIT");
+            }
+        }
+
         /// <summary> Runs a SQLite query as the session (null: no session) and reads all its rows. </summary>
         internal ResultSet Run(ServerSession session, string sql, List<object> binds)
         {
