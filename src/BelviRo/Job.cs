@@ -293,6 +293,10 @@ namespace BelviRo
 				p_status = cmdGetStatus.Parameters[0].Value.ToString();
 				Trace.WriteLineIf (Global.trcDispatch.TraceVerbose, trace_id_str + f + ": p_status " + p_status);
 
+			}catch(ThreadAbortException){
+				// Passed on to the worker's handler: Mono does not raise the abort again at the end of
+				// the catch below once an exception was caught in a frame above it (get_last_error's).
+				throw;
 			}catch(Exception exc){
 				ora_error_code = Global.GetOraCode (exc);
 				ora_error_text = exc.Message;

@@ -66,6 +66,21 @@ namespace BelviRo.Tests
             Assert.True(TestEnv.WaitFor(() => status("CTL_PAUSE") == "COMPLETED"));
         }
 
+        [Fact]
+        public void StoppedWorkerOfAPausedJobEnds()
+        {
+            VisualJob vj = create_job("CTL_STOP");
+            Global.JobsMonitor.ResumeJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => status("CTL_STOP") == "EXECUTING"));
+            Global.JobsMonitor.PauseJob(vj.JobKey);
+            // The pause detaches the worker: it attaches again after ORA-31623 and watches the job.
+            Assert.True(TestEnv.WaitFor(() => progress_has(vj, "has been reopened")));
+            // As the main window's close stops each worker, through JobsMonitor.StopProcessing.
+            JobWorker worker = TestEnv.Field<System.Collections.Generic.List<JobWorker>>(Global.JobsMonitor, "workers").Single(w => w.JobKey == vj.JobKey);
+            worker.StopProcessing();
+            Assert.True(TestEnv.Field<System.Threading.Thread>(worker, "thread").Join(10000));
+        }
+
         private static string dump_dir = System.IO.Path.Combine(TestEnv.Root, "ora/ORCL/u01/app/oracle/admin/orcl/dpdump");
 
         [Fact]
