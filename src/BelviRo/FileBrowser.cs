@@ -35,11 +35,13 @@ namespace BelviRo
             if (col < 0 || col >= oraDbLinksTbl.Columns.Count) return false;
             if ((cur_lnk = oraDbLinksTbl.Rows[cbxDbLinks.SelectedIndex][col] as OraDbLink) == null) return false;
             if (cur_lnk.Directories == null) return false;
-            if (cbxDirs.SelectedIndex < 0 || cbxDirs.SelectedIndex >= cur_lnk.Directories.Rows.Count)
-                return false;
+            // The directory is the row of the item shown: Mono sorts the bound items of cbxDirs
+            // (Sorted), so its index need not be the table's.
+            DataRowView dir_row = cbxDirs.SelectedItem as DataRowView;
+            if (dir_row == null) return false;
             col = cur_lnk.Directories.Columns.IndexOf("DirObj");
             if (col < 0 || col >= cur_lnk.Directories.Columns.Count) return false;
-            return (cur_dir = cur_lnk.Directories.Rows[cbxDirs.SelectedIndex][col] as OraDirectory) != null;
+            return (cur_dir = dir_row[col] as OraDirectory) != null;
         } // private bool SetLinkAndDir()
         private void btnListFiles_Click(object sender, EventArgs e)
         {

@@ -92,7 +92,8 @@ namespace BelviRo.Tests
         [Fact]
         public void ListingAnEmptyDirectoryEnablesUpload()
         {
-            using (OracleCommand cmd = new OracleCommand("create or replace directory EMPTY_DIR as '/u01/empty'", conn))
+            // The server lists DATAPUMP_EMPTY before DATA_PUMP_DIR, the sorted box after it.
+            using (OracleCommand cmd = new OracleCommand("create or replace directory DATAPUMP_EMPTY as '/u01/empty'", conn))
                 cmd.ExecuteNonQuery();
             TestEnv.OnUi(() =>
             {
@@ -100,8 +101,9 @@ namespace BelviRo.Tests
                 TestEnv.ToolItem("stiManageFiles").PerformClick();
                 TestEnv.Field<System.Windows.Forms.Button>(fb, "btnRefreshDirs").PerformClick();
                 System.Windows.Forms.ComboBox dirs = TestEnv.Field<ZenriLia.MultiColumnCombobox>(fb, "cbxDirs");
-                dirs.SelectedIndex = dirs.FindStringExact("EMPTY_DIR");
+                dirs.SelectedIndex = dirs.FindStringExact("DATAPUMP_EMPTY");
                 TestEnv.Field<System.Windows.Forms.Button>(fb, "btnListFiles").PerformClick();
+                Assert.Equal("DATAPUMP_EMPTY", TestEnv.Field<FileBrowser.FileBrowserFiles>(fb, "fileBrowserFiles").dir.Directory);
                 Assert.Equal(0, TestEnv.Field<System.Windows.Forms.DataGridView>(fb, "dgvFiles").RowCount);
                 Assert.True(TestEnv.Field<System.Windows.Forms.Button>(fb, "btnPutFiles").Enabled);
                 fb.Hide();
