@@ -592,6 +592,16 @@ namespace BelviRo
 			return f_ok;
 		}
 
+		///<summary> Adds a polled section's entries to the one the UI has not taken yet (VisualJob takes it with Interlocked.Exchange). </summary>
+		static void add_untaken(ref XmlElement section, XmlElement polled)
+		{
+			XmlElement untaken = Interlocked.Exchange(ref section, null);
+			if(untaken != null && polled != null)
+				foreach(XmlNode n in polled.ChildNodes)
+					untaken.AppendChild(untaken.OwnerDocument.ImportNode(n, true));
+			Interlocked.Exchange(ref section, untaken ?? polled);
+		}
+
 		///<summary> Collect state info about the job: status, WIPs, errors.
 		///<para>Note that the job must be completely initialized (attached and the handle must not be invalid).</para>
 		///<para>Note that we can't just ask for the status that we're supposed to be monitoring in the given situation - the underlying job might have morphed by its very nature or by the user's doings since we last checked.</para>
@@ -624,10 +634,11 @@ namespace BelviRo
 					failed = false;
 				}
 
-				// WIP and error sections are replaced even when job_status is missing, so they may
-				// be null after this call.
-				xmlWorkInProgress = (XmlElement)doc.SelectSingleNode("/JobInfo/wips");
-				xmlJobErrors = (XmlElement)doc.SelectSingleNode("/JobInfo/errors");
+				// The UI takes the WIP and error sections when it handles the job's event, which is
+				// queued and may come after the next poll: a section it has not taken yet keeps its
+				// entries and gets this poll's, also when job_status is missing.
+				add_untaken(ref xmlWorkInProgress, (XmlElement)doc.SelectSingleNode("/JobInfo/wips"));
+				add_untaken(ref xmlJobErrors, (XmlElement)doc.SelectSingleNode("/JobInfo/errors"));
 				if(Global.trcDispatch.TraceVerbose) {
 					Trace.WriteLine(trace_id_str + f + ": WorkInProgress: " + (xmlWorkInProgress == null ? "<null>" : xmlWorkInProgress.InnerXml));
 					Trace.WriteLine(trace_id_str + f + ": JobErrors:      " + (xmlJobErrors == null ? "<null>" : xmlJobErrors.InnerXml));

@@ -100,9 +100,13 @@ namespace BelviRo
 				assign_job(new_job);
 			}
 
-			// Progress is merged before listeners are told, so a rebound screen already sees the
-			// new rows.
+			// Progress and the panes' lists are merged before listeners are told, so a rebound
+			// screen already sees the new rows, and a bound pane is told of each changed row.
 			refresh_progress();
+			refresh_job_desc();
+			refresh_params();
+			refresh_files();
+			refresh_workers();
 
 			if (cv != null)
 			{
@@ -415,6 +419,7 @@ namespace BelviRo
 					if (this[i].Key == key)
 					{
 						this[i].Value = val;
+						ResetItem(i);
 						return;
 					}
 				}
@@ -434,6 +439,7 @@ namespace BelviRo
 						this[i].Value1 = v1;
 						this[i].Value2 = v2;
 						this[i].Value3 = v3;
+						ResetItem(i);
 						return;
 					}
 				}
@@ -597,11 +603,13 @@ namespace BelviRo
 		/// </summary>
 		void refresh_progress()
 		{
-			// This must be worked out before the blocks below null the sources. Otherwise the list
-			// would never scroll to the newest entry.
+			// The job's error and WIP sections are taken at once, so the worker adds its next
+			// polls' entries to new sections (Job.PollStatus) and none is lost.
+			XmlElement errors = System.Threading.Interlocked.Exchange(ref job.xmlJobErrors, null);
+			XmlElement wips = System.Threading.Interlocked.Exchange(ref job.xmlWorkInProgress, null);
 			bool to_scroll =
-				job.xmlJobErrors != null ||
-				job.xmlWorkInProgress != null ||
+				errors != null ||
+				wips != null ||
 				String.IsNullOrEmpty(job.CreationErrors) != true;
 
 			if (String.IsNullOrEmpty(job.CreationErrors) != true)
@@ -612,9 +620,9 @@ namespace BelviRo
 				job.CreationErrors = null;
 			}
 
-			if (job.xmlJobErrors != null)
+			if (errors != null)
 			{
-				XmlNodeList xml_errors = job.xmlJobErrors.SelectNodes("error");
+				XmlNodeList xml_errors = errors.SelectNodes("error");
 				foreach (XmlNode n in xml_errors)
 				{
 					string msg = GetNodeText(n, "LogText");
@@ -641,13 +649,11 @@ namespace BelviRo
 						}
 					}
 				}
-
-				job.xmlJobErrors = null;
 			}
 
-			if (job.xmlWorkInProgress != null)
+			if (wips != null)
 			{
-				XmlNodeList work_in_progress = job.xmlWorkInProgress.SelectNodes("wip");
+				XmlNodeList work_in_progress = wips.SelectNodes("wip");
 				foreach (XmlNode n in work_in_progress)
 				{
 					string msg = GetNodeText(n, "LogText");
@@ -656,8 +662,6 @@ namespace BelviRo
 						AddProgressEntry(ValueSource.DataPumpWIP, msg);
 					}
 				}
-
-				job.xmlWorkInProgress = null;
 			}
 
 			if (to_scroll)
@@ -864,6 +868,7 @@ namespace BelviRo
 					if (this[i].WorkerNumber == wnum)
 					{   // replacing existing worker
 						this[i].AssignWorker(nd);
+						ResetItem(i);
 						return;
 					}
 				}

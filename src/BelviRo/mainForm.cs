@@ -42,7 +42,6 @@ namespace BelviRo
     private Bitmap             lstJobsDrawItemBmp;
 
     private Bitmap             lstWksDrawItemBmp;
-    private bool               lstWorkers_Rebinding;
 
     /// <summary>
     /// Starts at -2 rather than -1 so that the first selection check differs even when nothing is
@@ -442,20 +441,17 @@ namespace BelviRo
         // Add (even if the job was previously there), remove, change state.
         Global.visualJobList.UpdateJob(e.Job);
 
-        // A change of the current job does not make the chained binding sources read the job
-        // panes' lists again (on Mono), so they are re-bound here. Mono's grids map their columns
-        // to the list's properties only when bound, so a grid bound before there was any job is
-        // bound again.
+        // Mono's CurrencyManager passes a change of the current job on to neither the header's
+        // bindings nor the chained binding sources, so the header reads the job again here; the
+        // panes' lists tell their own changed rows (VisualJob.JobHasChanged). A reset of the job
+        // list instead made Mono's list boxes draw every job and worker again several times per
+        // event, which kept the UI thread busy while a job ran: Mono then held back its paints
+        // and clicks. Mono's grids map their columns to the list's properties only when bound, so
+        // a grid bound before there was any job is bound again.
         if (bsVisualJobList.Current != null && ((VisualJob)bsVisualJobList.Current).JobKey == e.Job.Key)
         {
-          // Mono's list box repaints itself at once each time its items are set again, many times
-          // in one reset, and worker items are costly to draw: with a few workers shown, the UI
-          // thread fell behind the job events and clicks waited. The workers list is drawn once,
-          // when the UI thread is idle.
-          lstWorkers_Rebinding = true;
-          bsVisualJobList.ResetBindings(false);
-          lstWorkers_Rebinding = false;
-          pnlJob_lstWorkers.Invalidate();
+          foreach (Binding b in bsVisualJobList.CurrencyManager.Bindings)
+            b.ReadValue();
           foreach (DataGridView dgv in new DataGridView[] { pnlJob_dgvFiles, pnlJob_dgvDesc, pnlJob_dgvParams })
             if (!dgv.Columns[0].IsDataBound)
             {
@@ -898,7 +894,7 @@ namespace BelviRo
     private void lstWorkers_DrawItem(int eIndex, Graphics eGraphics, Rectangle eBounds, DrawItemState eState)
     {
       // Verify that template control is displayable
-      if (lstWorkers_Rebinding || eIndex < 0 || eIndex >= bsJobWorkers.Count || lstWksTmpl.ClientRectangle.Width <= 0 || lstWksTmpl.ClientRectangle.Height <= 0)
+      if (eIndex < 0 || eIndex >= bsJobWorkers.Count || lstWksTmpl.ClientRectangle.Width <= 0 || lstWksTmpl.ClientRectangle.Height <= 0)
         return;
 
       bool Focused = (eState & DrawItemState.Focus) == DrawItemState.Focus;

@@ -105,6 +105,21 @@ namespace BelviRo.Tests
         }
 
         [Fact]
+        public void ProgressKeepsEveryLogLineWhenTheWindowIsSlowToTakeTheJobsEvents()
+        {
+            VisualJob vj = create_job("CTL_BUSY");
+            Global.JobsMonitor.ResumeJob(vj.JobKey);
+            // The window is kept busy, so it handles the job's events after the worker polled again.
+            Assert.True(TestEnv.WaitFor(() =>
+            {
+                TestEnv.OnUi(() => System.Threading.Thread.Sleep(300));
+                return status("CTL_BUSY") == "COMPLETED";
+            }));
+            int exported = System.IO.File.ReadAllLines(System.IO.Path.Combine(dump_dir, "CTL_BUSY.log")).Count(l => l.Contains("exported"));
+            Assert.True(TestEnv.WaitFor(() => TestEnv.OnUi(() => vj.JobProgress.Count(p => p.Val.Contains("exported"))) == exported));
+        }
+
+        [Fact]
         public void DataFiltersLimitPartitionsAndRows()
         {
             VisualJob vj = create_job("CTL_FILTER", "<DataFilters>"
