@@ -444,14 +444,22 @@ namespace BelviRo
         // Mono's CurrencyManager passes a change of the current job on to neither the header's
         // bindings nor the chained binding sources, so the header reads the job again here; the
         // panes' lists tell their own changed rows (VisualJob.JobHasChanged). A reset of the job
-        // list instead made Mono's list boxes draw every job and worker again several times per
-        // event, which kept the UI thread busy while a job ran: Mono then held back its paints
-        // and clicks. Mono's grids map their columns to the list's properties only when bound, so
-        // a grid bound before there was any job is bound again.
-        if (bsVisualJobList.Current != null && ((VisualJob)bsVisualJobList.Current).JobKey == e.Job.Key)
+        // list on every event made Mono's list boxes draw every job and worker again several
+        // times, which kept the UI thread busy while a job ran: Mono then held back its paints
+        // and clicks. Mono does not tell the chained binding sources either when the first job
+        // becomes current, so while they hold the lists made before there was a job, the job
+        // list is reset. Mono's grids map their columns to the list's properties only when
+        // bound, so a grid bound before there was any job is bound again.
+        VisualJob vj = bsVisualJobList.Current as VisualJob;
+        if (vj != null && vj.JobKey == e.Job.Key)
         {
-          foreach (Binding b in bsVisualJobList.CurrencyManager.Bindings)
-            b.ReadValue();
+          if (bsJobProgress.List != vj.JobProgress)
+            bsVisualJobList.ResetBindings(false);
+          else
+            foreach (Binding b in bsVisualJobList.CurrencyManager.Bindings)
+              b.ReadValue();
+          // The log and SQL file links follow the job's description as it comes.
+          lstJobs_SelectedIndexChanged(this, null);
           foreach (DataGridView dgv in new DataGridView[] { pnlJob_dgvFiles, pnlJob_dgvDesc, pnlJob_dgvParams })
             if (!dgv.Columns[0].IsDataBound)
             {
