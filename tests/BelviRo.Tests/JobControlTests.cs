@@ -54,13 +54,20 @@ namespace BelviRo.Tests
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(TestEnv.Root, "ora/ORCL/u01/app/oracle/admin/orcl/dpdump/CTL_RUN.log")));
         }
 
+        /// <summary> Books a job, starts it and asks for a pause once it runs. </summary>
+        private static VisualJob pausing_job(string name)
+        {
+            VisualJob vj = create_job(name);
+            Global.JobsMonitor.ResumeJob(vj.JobKey);
+            Assert.True(TestEnv.WaitFor(() => status(name) == "EXECUTING"));
+            Global.JobsMonitor.PauseJob(vj.JobKey);
+            return vj;
+        }
+
         [Fact]
         public void PausedJobStopsAndResumesToCompletion()
         {
-            VisualJob vj = create_job("CTL_PAUSE");
-            Global.JobsMonitor.ResumeJob(vj.JobKey);
-            Assert.True(TestEnv.WaitFor(() => status("CTL_PAUSE") == "EXECUTING"));
-            Global.JobsMonitor.PauseJob(vj.JobKey);
+            VisualJob vj = pausing_job("CTL_PAUSE");
             Assert.True(TestEnv.WaitFor(() => status("CTL_PAUSE") != "EXECUTING" && status("CTL_PAUSE") != "COMPLETED"));
             Global.JobsMonitor.ResumeJob(vj.JobKey);
             Assert.True(TestEnv.WaitFor(() => status("CTL_PAUSE") == "COMPLETED"));
@@ -69,10 +76,7 @@ namespace BelviRo.Tests
         [Fact]
         public void StoppedWorkerOfAPausedJobEnds()
         {
-            VisualJob vj = create_job("CTL_STOP");
-            Global.JobsMonitor.ResumeJob(vj.JobKey);
-            Assert.True(TestEnv.WaitFor(() => status("CTL_STOP") == "EXECUTING"));
-            Global.JobsMonitor.PauseJob(vj.JobKey);
+            VisualJob vj = pausing_job("CTL_STOP");
             // The pause detaches the worker: it attaches again after ORA-31623 and watches the job.
             Assert.True(TestEnv.WaitFor(() => progress_has(vj, "has been reopened")));
             // As the main window's close stops each worker, through JobsMonitor.StopProcessing.
@@ -86,10 +90,7 @@ namespace BelviRo.Tests
         [Fact]
         public void PausedJobReadBackFromTheServerGoesOnWhereItStopped()
         {
-            VisualJob vj = create_job("CTL_RESTART");
-            Global.JobsMonitor.ResumeJob(vj.JobKey);
-            Assert.True(TestEnv.WaitFor(() => status("CTL_RESTART") == "EXECUTING"));
-            Global.JobsMonitor.PauseJob(vj.JobKey);
+            VisualJob vj = pausing_job("CTL_RESTART");
             Assert.True(TestEnv.WaitFor(() => status("CTL_RESTART") == "IDLING"));
             long paused = new System.IO.FileInfo(System.IO.Path.Combine(dump_dir, "CTL_RESTART.dmp")).Length;
 
