@@ -161,7 +161,8 @@ namespace Devart.Data.Oracle
 		{
 			while (workers.Count <= w)
 				workers.Add(new Worker());
-			workers[w].Total = w == 0 ? object_steps - data_steps + (data_steps + Degree - 1) / Degree : (data_steps + Degree - 1) / Degree;
+			// A worker's share follows the current degree, but never falls below what it has already done.
+			workers[w].Total = Math.Max(workers[w].Objects, w == 0 ? object_steps - data_steps + (data_steps + Degree - 1) / Degree : (data_steps + Degree - 1) / Degree);
 			return workers[w];
 		}
 
