@@ -54,7 +54,7 @@ namespace BelviRo.Tests
             new JobStatistics().CollectFileStats("merge-check", 1, 100, 10, 20);
             new JobStatistics().CollectFileStats("merge-check", 2, 300, 30, 40);
             XmlElement entry = null;
-            Assert.True(TestEnv.WaitFor(() => (entry = stored_entry("merge-check")) != null));
+            Assert.True(TestEnv.WaitFor(() => (entry = stored_entry("merge-check")) != null && entry.SelectSingleNode("num_cases").InnerText == "2"));
             Assert.Equal("2", entry.SelectSingleNode("num_cases").InnerText);
             Assert.Equal(20m, decimal.Parse(entry.SelectSingleNode("avg_bps").InnerText));
             Assert.Equal(40m, decimal.Parse(entry.SelectSingleNode("max_bps").InnerText));
