@@ -24,8 +24,14 @@ namespace BelviRo.Tests
                 + "<File><Directory>DATA_PUMP_DIR</Directory><Name>" + name + ".dmp</Name></File>"
                 + "<File><Directory>DATA_PUMP_DIR</Directory><Name>" + name + ".log</Name><Type>LOG_FILE</Type></File></Files>"
                 + "<MetadataFilters><MetadataFilter><Name>SCHEMA_LIST</Name><Value>'SCOTT'</Value></MetadataFilter></MetadataFilters>" + data_filters + "</JobDefinition>"));
-            Assert.True(TestEnv.WaitFor(() => status(name) == "DEFINING"));
+            Assert.True(TestEnv.WaitFor(() => startable(name, "DEFINING")));
             return job(name);
+        }
+
+        /// <summary> As the main window enables start: the job is in this state and its worker is back to polling its status. </summary>
+        private static bool startable(string name, string state)
+        {
+            return status(name) == state && job(name).MonitoringAction == "Status";
         }
 
         private static VisualJob job(string name)
@@ -68,7 +74,7 @@ namespace BelviRo.Tests
         public void PausedJobStopsAndResumesToCompletion()
         {
             VisualJob vj = pausing_job("CTL_PAUSE");
-            Assert.True(TestEnv.WaitFor(() => status("CTL_PAUSE") != "EXECUTING" && status("CTL_PAUSE") != "COMPLETED"));
+            Assert.True(TestEnv.WaitFor(() => startable("CTL_PAUSE", "IDLING")));
             Global.JobsMonitor.ResumeJob(vj.JobKey);
             Assert.True(TestEnv.WaitFor(() => status("CTL_PAUSE") == "COMPLETED"));
         }
@@ -91,13 +97,15 @@ namespace BelviRo.Tests
         public void PausedJobReadBackFromTheServerGoesOnWhereItStopped()
         {
             VisualJob vj = pausing_job("CTL_RESTART");
-            Assert.True(TestEnv.WaitFor(() => status("CTL_RESTART") == "IDLING"));
+            Assert.True(TestEnv.WaitFor(() => startable("CTL_RESTART", "IDLING")));
             long paused = new System.IO.FileInfo(System.IO.Path.Combine(dump_dir, "CTL_RESTART.dmp")).Length;
 
             // As after a restart: the server knows its jobs from their rows and master tables only.
             System.Type pump = typeof(Devart.Data.Oracle.OracleConnection).Assembly.GetType("Devart.Data.Oracle.DataPump");
-            foreach (string f in new[] { "servers", "handles" })
-                ((System.Collections.IDictionary)pump.GetField(f, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+            System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            lock (pump.GetField("Sync", hidden).GetValue(null))
+                foreach (string f in new[] { "servers", "handles" })
+                    ((System.Collections.IDictionary)pump.GetField(f, hidden).GetValue(null)).Clear();
             Assert.True(TestEnv.WaitFor(() => TestEnv.OnUi(() => vj.JobProgress.Count(p => p.Val.Contains("has been reopened"))) == 2));
             Global.JobsMonitor.ResumeJob(vj.JobKey);
             Assert.True(TestEnv.WaitFor(() => status("CTL_RESTART") == "COMPLETED"));
