@@ -50,7 +50,8 @@ namespace BelviRo.Tests
         [Fact]
         public void StatisticsAreMergedIntoStorageThenPosted()
         {
-            Assert.NotNull(TestEnv.SrcDatabase);
+            // The database's version, edition and platform key each entry; the connection's threads may be reading them yet.
+            Assert.True(TestEnv.WaitFor(() => TestEnv.SrcDatabase.Platform != null));
             new JobStatistics().CollectFileStats("merge-check", 1, 100, 10, 20);
             new JobStatistics().CollectFileStats("merge-check", 2, 300, 30, 40);
             XmlElement entry = null;
