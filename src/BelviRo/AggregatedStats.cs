@@ -190,6 +190,7 @@ namespace BelviRo {
 			StorageMetadata mdata ;
 			Dictionary <string, AggregateStatsEntry> stored_stats ;
 			System.Xml.XmlElement elm  ;
+			Dictionary <string, AggregateStatsEntry> pending = null ;
 
 			try {
 				// FileShare.None keeps the whole read-merge-write cycle exclusive across processes
@@ -205,12 +206,14 @@ namespace BelviRo {
 					Trace.WriteLineIf (Global.trcTracking.TraceInfo, "AggregatedStats.UpdatePersistentStat: Acquiring lock and merging stats...") ;
 
 					// In-memory stats are cleared only after being merged into the loaded copy; if
-					// writing then fails, those figures exist only in stored_stats, which is
-					// discarded.
+					// writing then fails, the cleared figures are merged back into Stats so the
+					// next attempt saves them.
 					lock (SyncObject) {
-						MergeStats (stored_stats, Stats) ;
+						var snapshot = new Dictionary <string, AggregateStatsEntry> (Stats) ;
+						MergeStats (stored_stats, snapshot) ;
 						Stats.Clear () ;
 						modified_since_last_save = false ;
+						pending = snapshot ;
 					}
 
 					Trace.WriteLineIf (Global.trcTracking.TraceInfo, "AggregatedStats.UpdatePersistentStat: Merge completed, locks released") ;
@@ -228,16 +231,28 @@ namespace BelviRo {
 				Trace.WriteLineIf (Global.trcTracking.TraceWarning, "AggregatedStats.UpdatePersistentStat: IO error: "
 					+ oex.Message + ", sleeping for " + 3000 + " msec") ;
 				wait_interval = 3000 ;
+				RestorePending (pending) ;
 				return wait_interval ;
 			} catch (Exception generr) {
 				Trace.WriteLineIf (Global.trcTracking.TraceWarning, "AggregatedStats.UpdatePersistentStat: Error: "
 					+ generr.Message + ", sleeping for " + 300000 + " msec") ;
 				wait_interval = 300000 ;
+				RestorePending (pending) ;
 				return wait_interval ;
 			}
 
 			Trace.WriteLineIf (Global.trcTracking.TraceInfo, "AggregatedStats.UpdatePersistentStat: finished") ;
 			return -1 ;
+		}
+
+
+		private static void RestorePending (Dictionary <string, AggregateStatsEntry> pending) {
+			if (pending == null)
+				return ;
+			lock (SyncObject) {
+				MergeStats (Stats, pending) ;
+				modified_since_last_save = true ;
+			}
 		}
 
 
