@@ -160,6 +160,7 @@ namespace BelviRo
             int data_pump_dir_idx_tmp = tbl.Rows.Count;
 
             DataRow matching_row;
+            DataRow data_pump_dir_row = null;
             int matching_row_index = -1;
             int row_index;
 
@@ -199,7 +200,10 @@ namespace BelviRo
                 }
                 // This is the row index of DATA_PUMP_DIR within tbl.Rows, or -1 when absent.
                 if ((string)matching_row[col_dir] == "DATA_PUMP_DIR")
+                {
                     data_pump_dir_idx = matching_row_index;
+                    data_pump_dir_row = matching_row;
+                }
             }
             if (delete_deleted && data_pump_dir_idx_tmp > 0)
             {
@@ -211,6 +215,8 @@ namespace BelviRo
             // Accepting changes removes the deleted rows and resets RowState. The merge outcome
             // remains only in Status.
             tbl.AcceptChanges();
+            if (data_pump_dir_row != null)
+                data_pump_dir_idx = tbl.Rows.IndexOf(data_pump_dir_row);
             return null;
         }
 
