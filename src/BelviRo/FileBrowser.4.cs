@@ -86,7 +86,7 @@ namespace BelviRo
                 if (db_changed) show_has_initialized = false;
                 database = src_db;
                 if (database == null) conn = null;
-                else if (db_changed)
+                else if (db_changed || conn == null)
                 {
                     conn = database.GetNewConnection(out err);
                     if (conn == null) errors.Add(err);
@@ -105,15 +105,17 @@ namespace BelviRo
                         cbxDbLinks.SelectedIndex = 0;
                     }
                 }
-                // Set even when errors were collected, so a later Show for the same database skips
-                // the reload.
-                show_has_initialized = true;
+                // Set only when no errors were collected, so a later Show for the same database
+                // retries the reload.
+                show_has_initialized = errors.Count == 0;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(Global.ExceptionMessage(ex), "Problem opening File Manager");
                 return;
             }
+            if (errors.Count > 0)
+                MessageBox.Show(string.Join(Environment.NewLine, errors.ToArray()), "Problem opening File Manager");
             btnShowFileOpPanel.Text = splContainer1.Panel2Collapsed ? PanelShowSign : PanelHideSign;
             visCtlGroup.Evaluate();
             base.Show();
