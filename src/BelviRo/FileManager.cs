@@ -25,9 +25,10 @@ namespace BelviRo
         internal static void init(OracleConnection conn)
         {
             // PL/SQL access is probed first and wins when both are configured; Java is tried only
-            // if the PL/SQL check returns false, and an exception in the PL/SQL probe propagates
-            // out of init.
-            dbfsAccessMethod = (PlSqlAccessIsConfigured(conn)
+            // if the PL/SQL check returns false or raises a server error.
+            bool plsql = false;
+            try { plsql = PlSqlAccessIsConfigured(conn); } catch (OracleException) { }
+            dbfsAccessMethod = (plsql
                                 ? DBFS_AccessMethod.PLSQL
                                 : (JavaAccessIsConfigured(conn)
                                    ? DBFS_AccessMethod.Java
