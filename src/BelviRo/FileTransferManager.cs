@@ -87,6 +87,7 @@ namespace BelviRo
         public ulong AllFiles_Size { get { return all_files_size; } }
 
         ulong thisfile_transferred_bytes = 0;
+        bool thisfile_completed = false;
         public ulong ThisFile_TransferredBytes { get { return thisfile_transferred_bytes; } }
         ulong allfiles_transferred_bytes = 0;
         public ulong AllFiles_TransferredBytes { get { return allfiles_transferred_bytes; } }
@@ -347,10 +348,9 @@ namespace BelviRo
                     ulong this_file_bps = bps(thisfile_transferred_bytes, ThisFile_Size);
                     sum_per_file_speeds += this_file_bps;
                     max_file_speed = Math.Max(max_file_speed, this_file_bps);
-                    // Runs only when TransferFile returned without throwing. A skip for an
-                    // existing file also returns normally, so with delete_after_copy the original
-                    // is removed in that case as well.
-                    if (delete_after_copy)
+                    // Runs only when TransferFile returned without throwing and copied the whole
+                    // file; a skipped or stopped file keeps its original.
+                    if (delete_after_copy && thisfile_completed)
                     {
                         if (op_type == OperationType.Upload)
                         {
@@ -421,6 +421,7 @@ namespace BelviRo
             try
             {
                 thisfile_transferred_bytes = 0;
+                thisfile_completed = false;
                 notify_listeners("ThisFile_ProgressText");
                 notify_listeners("ThisFile_Name");
 
@@ -486,6 +487,7 @@ namespace BelviRo
                     }
                     if (read <= 0)
                     {
+                        thisfile_completed = true;
                         break; //-- OK
                     }
 

@@ -25,6 +25,12 @@ namespace BelviRo.Tests
         /// <summary> Copies files as the file browser's Get and Put buttons do, and returns the transfer's messages. </summary>
         private ZenriLia.LogMessages transfer(bool upload, OraDirectory from, OraDirectory to, bool overwrite, params string[] names)
         {
+            return transfer(upload, from, to, overwrite, false, names);
+        }
+
+        /// <summary> With move set, as when the browser's "delete after copy" box is checked. </summary>
+        private ZenriLia.LogMessages transfer(bool upload, OraDirectory from, OraDirectory to, bool overwrite, bool move, params string[] names)
+        {
             FileTransferManager tm = new FileTransferManager();
             tm.srcFiles = new FileBrowser.FileBrowserFiles();
             tm.srcFiles.dir = from;
@@ -33,6 +39,7 @@ namespace BelviRo.Tests
             tm.dstDir = to;
             tm.op_type = upload ? FileTransferManager.OperationType.Upload : FileTransferManager.OperationType.Download;
             tm.whenFileExists = overwrite ? FileTransferManager.FileExistsAction.Overwrite : FileTransferManager.FileExistsAction.Skip;
+            tm.delete_after_copy = move;
             tm.thread_ctl = TestEnv.MainForm;
             tm.conn = conn;
             tm.Prepare();
@@ -69,10 +76,13 @@ namespace BelviRo.Tests
             File.WriteAllText(Path.Combine(local, "same.txt"), "first");
             transfer(true, new OraDirectory(null, local, true, true), dir, false, "same.txt");
             File.WriteAllText(Path.Combine(local, "same.txt"), "second!");
-            transfer(true, new OraDirectory(null, local, true, true), dir, false, "same.txt");
+            transfer(true, new OraDirectory(null, local, true, true), dir, false, true, "same.txt");
             Assert.Equal("first", FileManager.ReadTextFile(conn, "DATA_PUMP_DIR", "same.txt", out string err));
-            transfer(true, new OraDirectory(null, local, true, true), dir, true, "same.txt");
+            // A move that skips the file keeps its original.
+            Assert.True(File.Exists(Path.Combine(local, "same.txt")));
+            transfer(true, new OraDirectory(null, local, true, true), dir, true, true, "same.txt");
             Assert.Equal("second!", FileManager.ReadTextFile(conn, "DATA_PUMP_DIR", "same.txt", out err));
+            Assert.False(File.Exists(Path.Combine(local, "same.txt")));
         }
 
         [Fact]
