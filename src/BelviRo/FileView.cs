@@ -135,6 +135,13 @@ namespace BelviRo {
             return;
          }
          string conn_err_msg = null;
+         // An earlier loader is stopped and allowed to finish before a new load begins.
+         if (file_loader_thread != null && file_loader_thread.IsAlive) {
+            AbortLoad = true;
+            while (!file_loader_thread.Join(10)) {
+               Application.DoEvents();
+            }
+         }
          file_name = filename;
          btnCopyToClipboard.Enabled = btnSaveAs.Enabled = false;
          lblFileName.Text = (p_conn == null ? "Connecting to " + Global.SrcDatabase.TNS
@@ -149,6 +156,9 @@ namespace BelviRo {
             if (conn_err_msg != null) {
                ReportError("Couldn't connect to " + Global.SrcDatabase.TNS + " as " + Global.SrcDatabase.Username + '\n', true);
                ReportError(conn_err_msg, false);
+               if (p_conn == null && conn != null) {
+                  conn.Dispose();
+               }
             } else {
                // This is reset before the thread starts so the new loop is not stopped by an
                // earlier abort.
@@ -159,6 +169,7 @@ namespace BelviRo {
                file_loader_thread.IsBackground = true;
                FileLoaderStartupArgs args = new FileLoaderStartupArgs();
                args.conn = conn;
+               args.own_conn = (p_conn == null);
                args.directory = directory;
                args.filename = filename;
                file_loader_thread.Start(args);
@@ -170,6 +181,7 @@ namespace BelviRo {
 
       private class FileLoaderStartupArgs {
          public OracleConnection conn;
+         public bool own_conn;
          public string directory;
          public string filename;
       }
@@ -238,6 +250,10 @@ namespace BelviRo {
             post_msg(true, cancel_msg, final_status, false);
          } catch (Exception e) {
             post_msg(false, Global.ExceptionMessage(e), null, false);
+         } finally {
+            if (args.own_conn && args.conn != null) {
+               args.conn.Dispose();
+            }
          }
       }
 
