@@ -198,10 +198,10 @@ namespace BelviRo
 						: rbEncrypt_Enc_None.Checked ? "NONE"
 						: String.Empty;
 				if (encrypt_value != String.Empty) {
-					// With a password, ALL is what the default already gives, so it is left out;
-					// other scopes are still written.
+					// With a password, ALL is what the default already gives, so it is left out,
+					// and None cannot apply, so it is left out too; other scopes are still written.
 					if (isKeyProtectedMode) {
-						if (!this.rbEncrypt_Enc_All.Checked)
+						if (!this.rbEncrypt_Enc_All.Checked && !this.rbEncrypt_Enc_None.Checked)
 							jobCreationForm.params_merge_parameter(nd_params, "ENCRYPTION", encrypt_value);
 					} else {
 						// Without a password, NONE is what the default already gives, so it is
