@@ -564,7 +564,7 @@ namespace BelviRo
             {
                 if (!continuing)
                 {
-                    pgMdFilter_AddTxt("Process all objects");
+                    pgMdFilter_AddTxt(keyword == "xnames" || keyword == "exclude" ? "Process all objects except ones" : "Process all objects");
                 }
                 else
                 {
@@ -793,7 +793,7 @@ namespace BelviRo
                             {
                                 // значит foo, которая получит NAME_LIST, должна быть NAME_LIST, XNAMES, причем NAMES=* - тогда будет
                                 // правило NAMES = (NAME EXCEPT val)
-                                xnames.Add(objiden, null);
+                                xnames[objiden] = null;
                             }
                             else
                             {
@@ -854,7 +854,7 @@ namespace BelviRo
                             {
                                 // значит foo, которая получит NAME_LIST, должна быть NAME_LIST, XNAMES, причем NAMES=* - тогда будет
                                 // правило NAMES = (NAME EXCEPT val)
-                                xnames.Add(objiden, null);
+                                xnames[objiden] = null;
                             }
                             else if (!this.MdFilter_Tokens.ContainsKey(objiden))
                             {
