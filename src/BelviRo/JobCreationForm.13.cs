@@ -157,14 +157,14 @@ private bool eval_parameters_consistency()
 
 	string cluster = Global.GetNodeNText(jobelm, "UseCluster");
 	// Old version
-	if (cluster != null && dbvers.LT(1102))
+	if (cluster != null && dbvers != null && dbvers.LT(1102))
 		if (cluster == "false")
 			paramConsItems.AddWarning("clu_use", "ap_version", "Disabling RAC has no effect; DataPump prior to version 11gR2 is not using it.");
 		else
 			paramConsItems.Add("clu_use", null, "Internal inconsistency, parameter UseCluster is not \"false\".");
 
 	string svcname = Global.GetNodeNText(jobelm, "ServiceName");
-	if (!String.IsNullOrEmpty(svcname) && dbvers.LT(1102))
+	if (!String.IsNullOrEmpty(svcname) && dbvers != null && dbvers.LT(1102))
 		paramConsItems.Add("clu_svc", "ap_version", "Parameter SERVICE_NAME is not recognized in versions prior to 11.2");
 
 	XmlNode degNode = jobelm.SelectSingleNode("ParallelDegree");
@@ -238,10 +238,10 @@ private bool eval_parameters_consistency()
 			{
 				schlistcnt++;
 				string value = sch_f.SelectSingleNode("Value").InnerText;
-				if (dbvers.LT(1102) && sch_f.SelectSingleNode("Name").InnerText == "SCHEMA_LIST" && multi_item(value))
+				if (dbvers != null && dbvers.LT(1102) && sch_f.SelectSingleNode("Name").InnerText == "SCHEMA_LIST" && multi_item(value))
 					paramConsItems.Add("md_filter", "mode", "In TABLE mode, DataPump only operates on single schema in versions prior to 11.2");
 			}
-			if (schlistcnt > 1 && dbvers.LT(1102))
+			if (schlistcnt > 1 && dbvers != null && dbvers.LT(1102))
 				paramConsItems.Add("md_filter", "mode", "In TABLE mode prior to 11.2, multiple SCHEMA filters must resolve to a single schema");
 			// TABLESPACE filter can only be applied to tables
 			foreach (XmlNode ts_f in jobelm.SelectNodes("MetadataFilters/MetadataFilter[Name='TABLESPACE_LIST' or Name='TABLESPACE_EXPR']"))
