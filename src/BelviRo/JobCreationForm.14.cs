@@ -362,6 +362,8 @@ namespace BelviRo
             jobelm = (XmlElement)xmldoc.AppendChild(root).AppendChild(xmldoc.ImportNode(elm, true));
             eval_is_suspended = false;
             EvaluateAllStatuses();
+            if (errs.Count > 0)
+                MessageBox.Show(this, string.Join(Environment.NewLine, errs.ToArray()), "Job definition", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         private void load_controls_from_xml(XmlElement jobelm, List<string> errs) {
