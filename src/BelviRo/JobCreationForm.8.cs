@@ -391,6 +391,7 @@ namespace BelviRo
 								e.TabPage == this.pgParams     ? LastPageType.Basic		:
 								e.TabPage == this.pgEncrypt    ? LastPageType.Basic		:
 								e.TabPage == this.pgCluster    ? LastPageType.Basic		:
+								e.TabPage == this.pgTrace      ? LastPageType.Basic		:
 								e.TabPage == this.pgWzExpTables  ? LastPageType.ExpTables  :
 								e.TabPage == this.pgWzImpTables  ? LastPageType.ImpTables  :
 								e.TabPage == this.pgWzExpSchemas ? LastPageType.ExpSchemas :
