@@ -20,6 +20,8 @@ namespace BelviRo {
 
 		void pgParams_set_hint(object sender)
 		{
+			sbHint.Remove(0, sbHint.Length);
+
 			if (sender == gbxParams_Est)
 			{
 				sbHint.Append(rbParams_EstBlocks.Enabled ? "BLOCKS is the default method. If table's statistics is not gathered, STATISTICS falls back to BLOCKS." : "\"Estimate\" is not supported in Transportable Tablespace mode.");
@@ -35,8 +37,6 @@ namespace BelviRo {
 			{
 				sbHint.Append("Check \"Include Metadata\" to process objects DDL (default). Processing of users and grants is only valid when user has EXP_FULL_DATABASE privilege, it creates user accounts and retains their privileges. ");
 			}
-
-			sbHint.Remove(0, sbHint.Length);
 		}
 
 		void load_pgParams_data()
@@ -194,7 +194,7 @@ namespace BelviRo {
 			}
 
 			//-- SKIP_UNUSABLE_INDEXES. Enabled on 10.2+
-			if (ckbParams_SkipUnusableIdxs.Enabled && this.dbvers != null)
+			if (ckbParams_SkipUnusableIdxs.Enabled)
 			{
 				// On the versions this check accepts, the default comes from the database setting;
 				// otherwise it is taken as true. The parameter is written only when the checkbox
