@@ -1665,14 +1665,13 @@ namespace BelviRo
 						UInt32 tmask;
 						if (!UInt32.TryParse (s, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out tmask))
 						{
-							break;
+							continue;
 						}
-						// Trace masks of 0x300 or below skip the assignment. p_value then still
-						// holds whatever the previous parameter left in it, and set_parameter is
-						// still called.
+						// Trace masks of 0x300 or below are not sent, and set_parameter is not
+						// called for them.
 						if (tmask <= 0x300)
 						{
-							break;
+							continue;
 						}
 						cmd.Parameters ["p_value"].OracleDbType = OracleDbType.Number;
 						cmd.Parameters ["p_value"].Value = tmask;
