@@ -66,6 +66,9 @@ namespace BelviRo
                     }
                 }
             }
+            if (allErrors.Length > 0) {
+                MessageBox.Show(allErrors.ToString(), "Invalid job templates in JobTemplates.xml");
+            }
         }
     }
 }
