@@ -122,8 +122,8 @@ namespace BelviRo {
         }
 
         /// <summary>
-        /// Stopping aborts the thread. The worker also disposes conn when it exits, so conn may be
-        /// disposed twice.
+        /// Stopping aborts the thread. The worker only closes conn when it exits, so conn is
+        /// disposed here.
         /// </summary>
         public void Dispose() {
             if (this.thread != null) {
@@ -177,10 +177,14 @@ namespace BelviRo {
         public void KillJob() {
             if(this.Action == Job.MonitoringStatus.Finished) {
                 // After the worker has finished there is no loop to post to, so the kill runs on
-                // the calling thread using conn. If the worker already disposed conn, this can
-                // fail, and any exception is only logged.
+                // the calling thread using conn, reopened if the worker closed it. Any exception
+                // is only logged.
                 this.trc_info("job is Finished, using KillWithPower");
                 try {
+                    if(this.conn != null
+                            && (this.conn.State & ConnectionState.Open) != ConnectionState.Open) {
+                        this.conn.Open();
+                    }
                     Job.KillWithPower(this.conn,
                         this.job.Owner,
                         this.job.Name);
@@ -200,9 +204,9 @@ namespace BelviRo {
         }
 
         public void ResumeJob() {
-            // Sets Action directly and clears PendingAction, so StartJob is not replaced by an
-            // older pending request on the next pass.
-            this.PendingAction = Job.MonitoringStatus.None;
+            // Posts StartJob as the pending request, replacing any older one, and also sets
+            // Action so a finished worker loop runs again.
+            this.PendingAction = Job.MonitoringStatus.StartJob;
             this.Action = Job.MonitoringStatus.StartJob;
             this.job.InterruptCurrentCommand();
             init_thread(this.worker_id);
@@ -461,7 +465,7 @@ namespace BelviRo {
             }
 
             // The connection is owned by this worker and is closed when the loop ends. A failure
-            // to close is ignored, so Dispose still runs.
+            // to close is ignored. It is disposed in Dispose, so it can be reopened later.
             if (this.conn != null) {
                 if ((this.conn.State & ConnectionState.Open) == ConnectionState.Open) {
                     try {
@@ -469,7 +473,6 @@ namespace BelviRo {
                     } catch {
                     }
                 }
-                this.conn.Dispose();
             }
             // A final event so the UI sees the job's last state after the worker has finished.
             Global.jobEventsProcessor.RaiseJobEvent(this.job);
