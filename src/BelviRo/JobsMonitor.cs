@@ -131,6 +131,8 @@ namespace BelviRo {
 			}
 
 			lock (SyncObject) {
+				if (worker != null  &&  ! workers.Contains (worker))
+					worker = null ;
 				if (worker != null)
 					trc_verb ("worker is found: {0}", worker.Desc()) ;
 				else {
