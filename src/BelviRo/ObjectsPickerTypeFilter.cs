@@ -186,7 +186,7 @@ namespace BelviRo
             if (inv_ctl != null)
             {
                 pt = Control.MousePosition;
-                Point location = this.PointToScreen(inv_ctl.Location);
+                Point location = inv_ctl.Parent != null ? inv_ctl.Parent.PointToScreen(inv_ctl.Location) : inv_ctl.Location;
                 int lp = 20;
                 int tp = 20;
                 // The zone is 20 px wider on each side and reaches a full height plus 20 px above.
