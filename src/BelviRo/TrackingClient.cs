@@ -179,7 +179,7 @@ namespace BelviRo {
                     // The sleep is capped at 720 min × 60000 = 43,200,000 ms. A post older than
                     // 720 minutes but newer than 10080 minutes falls through and is sent anyway.
                     Int32 sleep = Math.Min(InternalConstants.Tracking_MinimalDelayBetweenPosts * 60000,
-                        Math.Max(0, (Int32)Math.Ceiling(span.TotalMilliseconds)));
+                        Math.Max(0, (Int32)Math.Ceiling(InternalConstants.Tracking_MinimalDelayBetweenPosts * 60000 - span.TotalMilliseconds)));
                     if (span.TotalMinutes < InternalConstants.Tracking_MinimalDelayBetweenPosts) {
                         Trace.WriteLineIf(Global.trcTracking.TraceInfo, "TrackingClient.PostToServer: "
                             + "Still fresh, sleeping for " + span.ToString());
