@@ -230,7 +230,7 @@ namespace BelviRo
 
             // A file entry needs both a directory and a name; a name with no directory is silently
             // omitted. The dump and log files share the one directory.
-            if (cbxExpSch_DmpDir.Text.Trim().Length > 0 && edtExpSch_DmpName.Text.Trim().Length > 0)
+            if (!ckbExpSch_EstOnly.Checked && cbxExpSch_DmpDir.Text.Trim().Length > 0 && edtExpSch_DmpName.Text.Trim().Length > 0)
             {
                 flelm = (XmlElement)flilst.AppendChild(flilst.OwnerDocument.CreateElement("File"));
                 Global.MergeNode(flelm, "Directory", cbxExpSch_DmpDir.Text);
