@@ -139,7 +139,7 @@ namespace BelviRo
 			this.btnImpSch_LoadTbs = btnImpSch_LoadTbs;
 			this.btnImpSch_Copy = btnImpSch_Copy;
 
-			edtImpSch_Objs.TextChanged += (sender, e) => DetailsChanged(sender);
+			edtImpSch_Objs.TextChanged += edtImpSch_Objs_TextChanged;
 			edtImpSch_Objs.Leave += (sender, e) => Objs_Leave();
 			ckbImpSch_IncludeRows.CheckedChanged += ImpSch_Details_Changed;
 
@@ -760,7 +760,18 @@ namespace BelviRo
 			// Tokens are refreshed from the current text so the picker starts with what the user
 			// typed already selected.
 			Tokenizer.Tokenize(edtImpSch_Objs.Text, tokens);
-			DataTable schema_list = get_schemas_ds(cbxImpSch_DbLink.Text.Trim());
+			DataTable schema_list;
+			try
+			{
+				schema_list = get_schemas_ds(cbxImpSch_DbLink.Text.Trim());
+			}
+			catch (Exception ex)
+			{
+				string mbtext = ex.Message;
+				if (ex.InnerException != null) mbtext += '\n' + ex.InnerException.Message;
+				MessageBox.Show(mbtext, "Couldn't get " + cbxImpSch_DbLink.Text.Trim() + " schemas");
+				return;
+			}
 			jobCreationForm.listViewForm.Show("Schemas", schema_list, tokens);
 			if (jobCreationForm.listViewForm.dialogResult == DialogResult.OK)
 			{
