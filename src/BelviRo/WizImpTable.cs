@@ -689,7 +689,7 @@ namespace BelviRo
             this.edtImpTbl_DmpName.Enabled = this.rbImpTbl_SrcFile.Checked;
             // The target schema can be chosen only once a source schema is named, because
             // REMAP_SCHEMA needs both.
-            this.cbxImpTbl_NewSchema.Enabled = (this.cbxImpTbl_Schema.Text.Trim().Length > 0);
+            this.cbxImpTbl_NewSchema.Enabled = Global.SrcDatabase.HasFullImp && (this.cbxImpTbl_Schema.Text.Trim().Length > 0);
             // The default action depends on INCLUDE_METADATA: Skip when metadata is imported,
             // Append when only rows are. The label must change together with that checkbox.
             this.rbImpTbl_TE_Default.Text = this.ckbImpTbl_IncludeMetadata.Checked ? "Default (Skip)" : "Default (Append)";
