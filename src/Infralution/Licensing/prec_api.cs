@@ -379,11 +379,11 @@ using Devart.Data.Oracle;
             version = NONE; edition = DatabaseEdition.Unknown;
             String[] split = vers.Split(new Char[] { '.', ' ' });
             int maj, min;
-            // A version is accepted only when at least three parts split on dots or spaces exist
-            // and the first two parse as whole numbers from 1 to 99. Otherwise the value stays
+            // A version is accepted only when at least three parts split on dots or spaces exist,
+            // the first parses as a whole number from 1 to 99 and the second from 0 to 99. Otherwise the value stays
             // NONE, which the comparison helpers treat as unknown.
             if( split.Length >= 3 && !String.IsNullOrEmpty(split[0]) && int.TryParse(split[0], out maj) && 0 < maj && maj < 100
-                                  && !String.IsNullOrEmpty(split[1]) && int.TryParse(split[1], out min) && 0 < min && min < 100 )
+                                  && !String.IsNullOrEmpty(split[1]) && int.TryParse(split[1], out min) && 0 <= min && min < 100 )
             {
                 // This packs major and minor into one integer so versions compare numerically. For
                 // example, "11.2.0.3.0" gives 11*100+2 = 1102, which matches ORACLE_11_2.
@@ -564,10 +564,10 @@ using Devart.Data.Oracle;
         public DatabaseAPI API { get { init_api(); return( api ); } }
         public int InstanceCount { get { init_versions(); return( instance_count ); } }
         /// <summary>
-        /// True whenever the instance count query succeeded, because init_versions stores at least
-        /// 1. The count stays 0 only when the query failed or never ran.
+        /// True only when more than one instance is active. init_versions stores at least 1 when
+        /// the query succeeds. The count stays 0 only when the query failed or never ran.
         /// </summary>
-        public Boolean IsRAC { get { return( InstanceCount > 0 ); } }
+        public Boolean IsRAC { get { return( InstanceCount > 1 ); } }
         public OracleHome ClientHome { get; set; }
         public Boolean HasFullExp { get { get_roles(); return( has_full_exp ); } }
         public Boolean HasFullImp { get { get_roles(); return( has_full_imp ); } }
@@ -693,6 +693,7 @@ END AS edition
                 catch {/* most probably a permissions issue */}
             }
             catch { compatible = version; }
+            finally { conn.Close(); }
         }
 
 		/// <summary>
@@ -706,6 +707,8 @@ END AS edition
             String err;
             OracleConnection conn = GetNewConnection(out err);
             if( conn == null ) { return; }
+            try
+            {
 
             if( this.Username != null && this.Username.ToUpper() == "SYS" ) 
             { 
@@ -723,6 +726,8 @@ END AS edition
             this.has_full_exp = 1 == (val & 1);
             this.has_full_imp = 2 == (val & 2);
             roles_initialized = true;
+            }
+            finally { conn.Close(); }
         }
 
 		/// <summary>
@@ -736,7 +741,8 @@ END AS edition
             String err;
             OracleConnection conn = GetNewConnection(out err);
             if( conn == null ) { return; }
-
+            try
+            {
             dba_views_initialized = true;
             if( this.Username != null && this.Username.ToUpper() == "SYS" ) 
             { 
@@ -754,6 +760,8 @@ END AS edition
                 dba_views_initialized = true;
             }
             catch(Exception x) { has_dba_views = false; dba_views_initialized = (Global.GetOraCode(x) == 942); }
+            }
+            finally { conn.Close(); }
         }
 		/// <summary>
 		/// The parameters are loaded once per Database. If the connection fails, db_params stays
@@ -780,7 +788,7 @@ END AS edition
             if( api_initalized) { return; }
             // Reading Compatible and HasDbaViews here triggers their lazy detection before the
             // query set is chosen.
-            api = DatabaseAPI.GetInstance(this.Compatible, this.HasDbaViews);
+            api = DatabaseAPI.GetInstance(DatabaseVersion.NVL(this.Compatible, new DatabaseVersion()), this.HasDbaViews);
             api_initalized = true;
         }
 
