@@ -54,6 +54,7 @@ namespace ZenriLia
             CellText.Text = string.Format("{0}%", progressValue);
 
             CellText.DrawToBitmap(retBitmap, new Rectangle(2, 2, ProgressBitmap.Width - 4, ProgressBitmap.Height - 4));
+            CellText.Dispose();
 
             return retBitmap;
         }
