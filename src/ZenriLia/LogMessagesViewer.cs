@@ -416,9 +416,12 @@ namespace ZenriLia
       {
         rtbMsgs.SelectionStart = selStart;
         rtbMsgs.SelectionLength = selLength;
-        rtbMsgs.SelectionColor = selFgColor;
-        rtbMsgs.SelectionBackColor = selBgColor;
-        rtbMsgs.SelectionFont = selFont;
+        if (!selFgColor.IsEmpty)
+          rtbMsgs.SelectionColor = selFgColor;
+        if (!selBgColor.IsEmpty)
+          rtbMsgs.SelectionBackColor = selBgColor;
+        if (selFont != null)
+          rtbMsgs.SelectionFont = selFont;
       }
       else
       {
