@@ -291,7 +291,7 @@ namespace ZenriLia
 			int i = -1;
 			// A row is matched only when every column value equals the saved one, so a reload that
 			// changes the column count never restores the selection.
-			if (oa != null && Table.Rows.Count > 0 && oa.Length == Table.Columns.Count)
+			if (oa != null && Table != null && Table.Rows.Count > 0 && oa.Length == Table.Columns.Count)
 				for (int j = 0; j < mbxBox.Items.Count; j++)
 				{
 					DataRowView drv2 = mbxBox.Items[j] as DataRowView;
