@@ -56,8 +56,7 @@ namespace ZenriLia {
                 get {
                     return ctrl;
                 }
-                // As written, this setter throws after every assignment, even when the property is
-                // still valid. Any caller that assigns PulseCtrl must expect the exception.
+                // Assigning a control keeps the chosen property only when the new control has it.
                 set {
                     this.ctrl = value;
                     SetRefresh(this.ctrl);
@@ -69,8 +68,6 @@ namespace ZenriLia {
                         (ctrl.GetType().GetProperty(this.prop.Name, typeof(System.Drawing.Color)) == null)) {
                         this.prop = null;
                     }
-                    throw new Exception(
-                        "PulseControlProperty must be of type Color");
                 }
             }
 
@@ -239,7 +236,7 @@ namespace ZenriLia {
                 // zero. Example: speed 2000 and max 9 give an interval of 2000/2/9 = 111 ms in
                 // integer arithmetic.
                 max_level = Math.Max(2u, value);
-                timer.Interval = (int) (speed / 2 / max_level);
+                timer.Interval = Math.Max(1, (int) (speed / 2 / max_level));
             }
         }
 
@@ -257,9 +254,9 @@ namespace ZenriLia {
             get { return speed; }
             set {
                 // Floors speed at 50 ms. With a large max_level the integer interval can still
-                // reach 0, and Timer rejects an Interval below 1.
+                // reach 0, and Timer rejects an Interval below 1, so the interval is floored at 1.
                 speed = Math.Max(50u, value);
-                timer.Interval = (int) (speed / 2 / max_level);
+                timer.Interval = Math.Max(1, (int) (speed / 2 / max_level));
             }
         }
 
@@ -334,7 +331,9 @@ namespace ZenriLia {
         public PulseManager Add(object ctl, string pname) {
             if(this.items == null) this.items =
                 new List<PulseProperty>();
-            this.items.Add(new PulseProperty(ctl, pname));
+            PulseProperty npp = new PulseProperty(ctl, pname);
+            if(this.timer.Enabled) npp.SavePropValue();
+            this.items.Add(npp);
             return this;
         }
 
@@ -414,7 +413,7 @@ namespace ZenriLia {
                 if(this.cur_level == 0) {
                     // Each UpDown step is speed/2/max, because one pulse makes two passes over the
                     // levels.
-                    this.timer.Interval = (int) (this.speed / 2 / this.PulseMaxLevel);
+                    this.timer.Interval = Math.Max(1, (int) (this.speed / 2 / this.PulseMaxLevel));
                 }
 
                 if(this.incrementing) {
@@ -435,7 +434,7 @@ namespace ZenriLia {
                 if(this.cur_level == 0) {
                     // A Cycle pass covers the levels once, so each step takes speed/max, for
                     // example 2000/9 = 222 ms.
-                    this.timer.Interval = (int) (this.speed / this.PulseMaxLevel);
+                    this.timer.Interval = Math.Max(1, (int) (this.speed / this.PulseMaxLevel));
                 }
 
                 this.cur_level++;
