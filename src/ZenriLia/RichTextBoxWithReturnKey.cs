@@ -9,7 +9,7 @@ namespace ZenriLia
         [Category("Behavior")]
         [DefaultValue(true)]
         
-        public bool AcceptsReturn { get; set; }
+        public bool AcceptsReturn { get; set; } = true;
 
         protected override bool ProcessCmdKey(ref Message m, Keys keyData)
         {
