@@ -251,7 +251,7 @@ namespace BelviRo
                     // The TABLE-mode wording depends on the database version: before 1102 only a
                     // single schema is accepted.
                     if (mode == "TABLE")
-                        lblMdFilterHint.Text = dbvers.LT(1102) ? "Specifies schema to process. The expression must resolve to a single schema.\nExample:   LIKE 'HR%'" : "Specifies schemas to process.\nExample:   LIKE 'HR%'";
+                        lblMdFilterHint.Text = dbvers != null && dbvers.LT(1102) ? "Specifies schema to process. The expression must resolve to a single schema.\nExample:   LIKE 'HR%'" : "Specifies schemas to process.\nExample:   LIKE 'HR%'";
                     else if (mode == "FULL")
                         lblMdFilterHint.Text = "The filter is illegal in FULL mode. Instead, use filter NAME_EXPR and set object type to USER.";
                     else if (mode == "TRANSPORTABLE")
@@ -261,7 +261,7 @@ namespace BelviRo
                     break;
                 case "SCHEMA_LIST":
                     if (mode == "TABLE")
-                        lblMdFilterHint.Text = dbvers.LT(1102) ? "Specifies schema to process. Only one schema can be specified in TABLE mode.\nExample:   SCOTT" : "Specifies schemas to process.\nExample:   SCOTT, HR";
+                        lblMdFilterHint.Text = dbvers != null && dbvers.LT(1102) ? "Specifies schema to process. Only one schema can be specified in TABLE mode.\nExample:   SCOTT" : "Specifies schemas to process.\nExample:   SCOTT, HR";
                     else if (mode == "FULL")
                         lblMdFilterHint.Text = "The filter is illegal in FULL mode. Instead, use filter NAME_LIST and set object type to USER.";
                     else if (mode == "TRANSPORTABLE")
