@@ -153,7 +153,7 @@ namespace BelviRo {
 
 			// -1 means wait without timeout; after a failed save the interval returned by
 			// UpdatePersistentStat makes the thread retry on its own without a new signal.
-			int wait_interval = -1 ;
+			int wait_interval = InternalConstants.Storage_Wait_Forever ;
 
 			while (true) {
 				Trace.WriteLineIf (Global.trcTracking.TraceVerbose, "AggregatedStats.StatUpdateThread: sleeping for " + wait_interval + " msec") ;
@@ -181,9 +181,7 @@ namespace BelviRo {
 		/// </summary>
 		private static int UpdatePersistentStat () {
 			if (!modified_since_last_save)
-				return -1 ;
-
-			int wait_interval ;
+				return InternalConstants.Storage_Wait_Forever ;
 
 			Trace.WriteLineIf (Global.trcTracking.TraceInfo, "AggregatedStats.UpdatePersistentStat: Started, storage file is " + Global.PersistentStorageFileName) ;
 
@@ -229,20 +227,18 @@ namespace BelviRo {
 				}
 			} catch (System.IO.IOException oex) {
 				Trace.WriteLineIf (Global.trcTracking.TraceWarning, "AggregatedStats.UpdatePersistentStat: IO error: "
-					+ oex.Message + ", sleeping for " + 3000 + " msec") ;
-				wait_interval = 3000 ;
+					+ oex.Message + ", sleeping for " + InternalConstants.Storage_Time2Wait_On_IO_Error + " msec") ;
 				RestorePending (pending) ;
-				return wait_interval ;
+				return InternalConstants.Storage_Time2Wait_On_IO_Error ;
 			} catch (Exception generr) {
 				Trace.WriteLineIf (Global.trcTracking.TraceWarning, "AggregatedStats.UpdatePersistentStat: Error: "
-					+ generr.Message + ", sleeping for " + 300000 + " msec") ;
-				wait_interval = 300000 ;
+					+ generr.Message + ", sleeping for " + InternalConstants.Storage_Time2Wait_On_Other_Error + " msec") ;
 				RestorePending (pending) ;
-				return wait_interval ;
+				return InternalConstants.Storage_Time2Wait_On_Other_Error ;
 			}
 
 			Trace.WriteLineIf (Global.trcTracking.TraceInfo, "AggregatedStats.UpdatePersistentStat: finished") ;
-			return -1 ;
+			return InternalConstants.Storage_Wait_Forever ;
 		}
 
 

@@ -403,7 +403,7 @@ END AS edition
                 this.has_dba_views = val > 0;
                 dba_views_initialized = true;
             }
-            catch(Exception x) { has_dba_views = false; dba_views_initialized = (Global.GetOraCode(x) == 942); }
+            catch(Exception x) { has_dba_views = false; dba_views_initialized = (Global.GetOraCode(x) == InternalConstants.OraCode_TableOrViewDoesNotExist); }
             }
             finally { conn.Close(); }
         }

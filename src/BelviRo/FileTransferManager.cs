@@ -93,7 +93,7 @@ namespace BelviRo
         public ulong AllFiles_TransferredBytes { get { return allfiles_transferred_bytes; } }
 
         //-- Thread initialized
-        byte[] buf = new byte[2000];
+        byte[] buf = new byte[FileManager.TRANSFER_CHUNK_SIZE];
         //-- Infrequently recomputed
         string thisfile_progresstext_val = null;
         DateTime thisfile_progresstext_compute_dtm = DateTime.MinValue;
@@ -465,7 +465,7 @@ namespace BelviRo
                 }
 
                 //-- Adjustable depending on the network speed
-                if (buf == null) buf = new byte[2000];
+                if (buf == null) buf = new byte[FileManager.TRANSFER_CHUNK_SIZE];
 
                 while (!StopProcessing)
                 {
@@ -479,7 +479,7 @@ namespace BelviRo
                     catch (OleDbException ex)
                     {
                         //-- ORA-01403: no data found marks the end of the server file
-                        if (Global.GetOraCode(ex) != 1403)
+                        if (Global.GetOraCode(ex) != InternalConstants.OraCode_NoDataFound)
                             throw;
                         // End of the server file comes back as ORA-01403, which is treated as zero
                         // bytes read. Any other Oracle error propagates to the per-file handler.

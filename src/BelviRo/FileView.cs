@@ -192,7 +192,7 @@ namespace BelviRo {
             return;
          }
          try {
-            byte[] buffer = new byte[2000];
+            byte[] buffer = new byte[FileManager.TRANSFER_CHUNK_SIZE];
             string obj_name = args.directory + " : " + args.filename;
             post_msg(true, null, obj_name + ", preparing", false);
             long file_size = FileManager.GetFileLength(args.conn, args.directory, args.filename);
@@ -220,7 +220,7 @@ namespace BelviRo {
                   got = FileManager.TransferReadChunk(args.conn, bfile, ref buffer);
                } catch (OleDbException e) {
                   // ORA-01403 counts as end of data, the same as reading zero bytes.
-                  if (Global.GetOraCode(e) == 1403) { // ORA-01403: no data found
+                  if (Global.GetOraCode(e) == InternalConstants.OraCode_NoDataFound) { // ORA-01403: no data found
                      got = 0;
                   } else {
                      throw;

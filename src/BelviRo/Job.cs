@@ -305,9 +305,9 @@ namespace BelviRo
 				// ORA-01013 comes from a user cancel raised through InterruptCurrentCommand, and
 				// ORA-31623 from a stale handle; both are expected and are traced below error
 				// level.
-				if(ora_error_code == 1013)
+				if(ora_error_code == InternalConstants.OraCode_UserCancel)
 					Trace.WriteLineIf(Global.trcDispatch.TraceInfo, trace_id_str + f + ": user cancel, failing");
-				else if(ora_error_code == 31623)
+				else if(ora_error_code == InternalConstants.OraCode_InvalidHandle)
 					Trace.WriteLineIf(Global.trcDispatch.TraceInfo, trace_id_str + f + ": invalid handle, failing");
 				else
 					Trace.WriteLineIf(Global.trcDispatch.TraceError, trace_id_str + f + ": GetJobStatusByHdl failed: " + nojunk(exc.Message));
@@ -360,7 +360,7 @@ namespace BelviRo
 		{
 		// Obtain the params class XML from the doc
 			string client_command = Global.GetNodeNText (xmlJobDescription, "params/param[param_name='CLIENT_COMMAND']/param_value_t");
-			const string id_string = "Created by BelviRo";
+			const string id_string = InternalConstants.JobBooking_Info_Prefix;
 			int id_string_len = id_string.Length;
 			// The booker tag is "Created by BelviRo" followed by one space and the version, so
 			// the version starts at id_string_len + 1; the + 2 skip drops the version's first
@@ -534,7 +534,7 @@ namespace BelviRo
 				if(exc.InnerException != null)
 					ora_error_text += '\n' + exc.InnerException.Message;
 				if(Global.trcDispatch.TraceWarning)
-					if(ora_error_code == 31626)
+					if(ora_error_code == InternalConstants.OraCode_JobDoesNotExist)
 						Trace.WriteLineIf(Global.trcDispatch.TraceError, trace_id_str + f + ": OleDbException ORA-31626: job does not exist");
 					else
 						Trace.WriteLineIf(Global.trcDispatch.TraceError, trace_id_str + f + ": OleDbException " + ora_error_text);
@@ -647,13 +647,13 @@ namespace BelviRo
 				Trace.WriteLineIf(Global.trcDispatch.TraceInfo, trace_id_str + f + ": get_status() failed: " + OraErrorCode);
 				// A job that disappears while COMPLETING has finished normally, so the missing job
 				// is taken as success.
-				if (ora_error_code == 31626 || ora_error_code == 31623) { // ORA-31626: job does not exist - ORA-31623: a job is not attached to this session via the specified handle
+				if (ora_error_code == InternalConstants.OraCode_JobDoesNotExist || ora_error_code == InternalConstants.OraCode_InvalidHandle) { // ORA-31626: job does not exist - ORA-31623: a job is not attached to this session via the specified handle
 					if(old_status == "COMPLETING") {
 						Trace.WriteLineIf (Global.trcDispatch.TraceInfo, trace_id_str + f + ": failure ok: COMPLETING -> COMPLETED");
 						job_status = "COMPLETED";
 						failed = false;
 					}
-				} else if(ora_error_code == 1013) { // cancelled by user
+				} else if(ora_error_code == InternalConstants.OraCode_UserCancel) { // cancelled by user
 					failed = false;
 				}
 			}
@@ -665,7 +665,7 @@ namespace BelviRo
 					Trace.WriteLineIf(Global.trcDispatch.TraceInfo, trace_id_str + f + ": get_last_error failed: " + err);
 					// The job is gone by name and the handle is no longer attached, so the handle
 					// is dropped and the monitor is switched to re-attach.
-					if (OraErrorCode == 31626 /* ORA-31626: job does not exist */ && err == 31623) { // ORA-31623: a job is not attached to this session via the specified handle
+					if (OraErrorCode == InternalConstants.OraCode_JobDoesNotExist /* ORA-31626: job does not exist */ && err == InternalConstants.OraCode_InvalidHandle) { // ORA-31623: a job is not attached to this session via the specified handle
 						Trace.WriteLineIf(Global.trcDispatch.TraceWarning, trace_id_str + f + ": special case: re-attaching");
 						job_handle = null;
 						monitoringAction = MonitoringStatus.Attaching;
@@ -897,7 +897,7 @@ namespace BelviRo
 				int ora_error_code = Global.GetOraCode (exc);
 				switch (ora_error_code) {
 				// ORA-31634 is reported with a short fixed message instead of the driver text.
-				case 31634:
+				case InternalConstants.OraCode_JobAlreadyExists:
 					Trace.WriteLineIf(Global.trcDispatch.TraceWarning, trace_id_str + f + ": failed: Job already exists");
 					CreationErrors = "Job already exists";
 					break;

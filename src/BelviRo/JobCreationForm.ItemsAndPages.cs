@@ -763,7 +763,7 @@ namespace BelviRo
 				string err = Global.ExceptionMessage(ex);
 				// ORA-00942 here usually means the views exist but are not visible, so a hint
 				// about the needed grants is added.
-				if (Global.GetOraCode(ex) == 942)		// ORA-00942: table or view does not exist
+				if (Global.GetOraCode(ex) == InternalConstants.OraCode_TableOrViewDoesNotExist)		// ORA-00942: table or view does not exist
 					err += "\n\nNeed SELECT privilege on GV$SERVICES and GV$INSTANCE";
 				return err;
 			}

@@ -1079,7 +1079,7 @@ namespace BelviRo
 
 			// add version info
 			string ver = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(2);
-			string clientcmd = "Created by BelviRo v" + ver;
+			string clientcmd = InternalConstants.JobBooking_Info_Prefix + " v" + ver;
 
 			if (!string.IsNullOrEmpty (val))
 			{

@@ -302,8 +302,8 @@ namespace BelviRo {
                             }
                             attempts = 0;
                             attached = false;
-                        } else if(this.job.OraErrorCode == 31626
-                                    || this.job.OraErrorCode == 39002) {
+                        } else if(this.job.OraErrorCode == InternalConstants.OraCode_JobDoesNotExist
+                                    || this.job.OraErrorCode == InternalConstants.OraCode_InvalidOperation) {
                             // Errors 31626 and 39002 are retried up to 3 times, each time by
                             // polling status. While attached is true, the Status branch sends the
                             // loop back to Attaching.
@@ -358,7 +358,7 @@ namespace BelviRo {
                         } else {
                             // Job handle is now invalid - it probably has completed
                             // and possibly detached itself.
-                            if(this.job.OraErrorCode == 31623) {
+                            if(this.job.OraErrorCode == InternalConstants.OraCode_InvalidHandle) {
                                 if(this.job.Status == "COMPLETED") {
                                     this.trc_warn("job has completed, exiting");
                                     this.Action = Job.MonitoringStatus.Finished;

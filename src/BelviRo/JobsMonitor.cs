@@ -194,7 +194,7 @@ namespace BelviRo {
 			while (true) {
 				// The wait times out every 10 seconds, which drives the periodic refresh. Index
 				// order must match the WakeupSignal enum.
-				int wakeup_signal = WaitHandle.WaitAny (wakeups, 10000, false) ;
+				int wakeup_signal = WaitHandle.WaitAny (wakeups, InternalConstants.JobListRefresh_PollInterval, false) ;
 
 				if (wakeup_signal == WaitHandle.WaitTimeout) {
 					trc_verb ("time to refresh") ;
@@ -378,7 +378,7 @@ namespace BelviRo {
 		/// </summary>
 		internal void Lock ()      {System.Threading.Monitor.Enter (SyncObject) ;}
 		internal void Unlock ()    {System.Threading.Monitor.Exit (SyncObject) ;}
-		internal bool TryLock ()   {return System.Threading.Monitor.TryEnter (SyncObject, 250) ;}
+		internal bool TryLock ()   {return System.Threading.Monitor.TryEnter (SyncObject, InternalConstants.JobListRefresh_LockAttemptTimeout) ;}
 
 
 		/// <summary>

@@ -660,7 +660,7 @@ namespace BelviRo {
         int oracode = Global.GetOraCode(ex);
         // This error is swallowed: the node keeps whatever rows were read, and the caller still
         // marks it Loaded.
-        if (oracode == 942) {
+        if (oracode == InternalConstants.OraCode_TableOrViewDoesNotExist) {
           // table or view does not exist
           // do nothing and restore cursor in the end of the try ... finally block
         }
@@ -702,7 +702,7 @@ namespace BelviRo {
       }
       catch (Exception ex) {
         int oracode = Global.GetOraCode(ex);
-        if (oracode == 942) {
+        if (oracode == InternalConstants.OraCode_TableOrViewDoesNotExist) {
           // table or view does not exist
           // do nothing and restore cursor in the end of the try ... finally block
         }
@@ -788,7 +788,7 @@ namespace BelviRo {
       }
       catch (Exception ex) {
         int oracode = Global.GetOraCode(ex);
-        if (oracode == 942) {
+        if (oracode == InternalConstants.OraCode_TableOrViewDoesNotExist) {
           // table or view does not exist
           // do nothing and restore cursor in the end of the try ... finally block
         }
@@ -876,7 +876,7 @@ namespace BelviRo {
       }
       catch (Exception ex) {
         int oracode = Global.GetOraCode(ex);
-        if (oracode == 942) {
+        if (oracode == InternalConstants.OraCode_TableOrViewDoesNotExist) {
           // table or view does not exist
           // do nothing and restore cursor in the end of the try ... finally block
         }
