@@ -362,9 +362,9 @@ namespace BelviRo
 			string client_command = Global.GetNodeNText (xmlJobDescription, "params/param[param_name='CLIENT_COMMAND']/param_value_t");
 			const string id_string = InternalConstants.JobBooking_Info_Prefix;
 			int id_string_len = id_string.Length;
-			// The booker tag is "Created by BelviRo" followed by one space and the version, so
-			// the version starts at id_string_len + 1; the + 2 skip drops the version's first
-			// character as well, and the length test requires at least one character after that.
+			// The booker tag is "Created by BelviRo v" followed by the version, as JobDefinition
+			// writes it, so the + 2 skip passes the space and the "v", and the length test
+			// requires at least one version character after them.
 			job_booker_is_belviro = client_command != null && client_command.Length > id_string_len + 2 && client_command.StartsWith(id_string);
 			// Runs at most once: every path out of the body breaks or returns, so the loop acts as
 			// a guarded block that can bail out early while keeping whatever fields are already

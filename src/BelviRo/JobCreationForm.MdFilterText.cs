@@ -637,12 +637,12 @@ namespace BelviRo
                     }
                     if (lst[0].expr)
                     {
-                        string meh = xnames ? arr_expr_plur[r.Next(0, arr_expr_plur.Length)] : arr_expr[r.Next(0, arr_expr.Length)];
-                        pgMdFilter_AddTxt(" {0}", meh);
+                        string expr_phrase = xnames ? arr_expr_plur[r.Next(0, arr_expr_plur.Length)] : arr_expr[r.Next(0, arr_expr.Length)];
+                        pgMdFilter_AddTxt(" {0}", expr_phrase);
                         // The "s" is added only to verb phrases that end in a noun, for example
                         // "satisfy expression" becomes "satisfy expressions". "is" and "are" are
                         // left unchanged.
-                        if (lst.Count > 1 && meh != "is" && meh != "are")
+                        if (lst.Count > 1 && expr_phrase != "is" && expr_phrase != "are")
                         {
                             pgMdFilter_AddTxt("s");
                         }
