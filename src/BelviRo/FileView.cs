@@ -156,9 +156,6 @@ namespace BelviRo {
             if (conn_err_msg != null) {
                ReportError("Couldn't connect to " + Global.SrcDatabase.TNS + " as " + Global.SrcDatabase.Username + '\n', true);
                ReportError(conn_err_msg, false);
-               if (p_conn == null && conn != null) {
-                  conn.Dispose();
-               }
             } else {
                // This is reset before the thread starts so the new loop is not stopped by an
                // earlier abort.
