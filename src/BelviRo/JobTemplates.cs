@@ -14,6 +14,8 @@ namespace BelviRo
     /// </summary>
     class JobTemplate
     {
+        public readonly XmlElement Definition;
+        public JobTemplate(XmlElement definition) { Definition = definition; }
     }
 
     class JobTemplates : List<JobTemplate>
@@ -49,6 +51,8 @@ namespace BelviRo
                 return;
             }
 
+            // A file that loads replaces the templates read before; each valid definition is kept.
+            Clear();
             JobDefinition jobdef = new JobDefinition();
             List<string> lastErrors = new List<string>();
             System.Text.StringBuilder allErrors = new System.Text.StringBuilder();
@@ -64,6 +68,8 @@ namespace BelviRo
                     foreach (string errmessage in lastErrors) {
                         allErrors.AppendLine(errmessage);
                     }
+                } else {
+                    Add(new JobTemplate(jdElement));
                 }
             }
             if (allErrors.Length > 0) {

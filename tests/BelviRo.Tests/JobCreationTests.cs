@@ -246,6 +246,17 @@ namespace BelviRo.Tests
                     + "<File><Directory>D</Directory><Name>a.log</Name><Type>LOG_FILE</Type><Size>10M</Size></File>"
                     + "<File><Directory>D</Directory><Name>b.dmp</Name><Size>10m</Size></File></Files>"
                     + "<DataFilters><DataFilter><Name>INCLUDE_ROWS</Name><Value>yes</Value></DataFilter></DataFilters>"));
+
+            // JobTemplates.xml, read against JobDefinition.xsd in the working directory, keeps each valid
+            // definition once, also when it is read again.
+            Assert.True(File.Exists("JobDefinition.xsd"), Environment.CurrentDirectory);
+            File.WriteAllText("JobTemplates.xml", "<JobDefinitions><JobDefinition><Operation>EXPORT</Operation><Mode>FULL</Mode></JobDefinition>"
+                + "<JobDefinition><Operation>IMPORT</Operation><Mode>SCHEMA</Mode></JobDefinition></JobDefinitions>");
+            JobTemplates templates = new JobTemplates();
+            templates.Read();
+            templates.Read();
+            File.Delete("JobTemplates.xml");
+            Assert.Equal(new[] { "EXPORT", "IMPORT" }, templates.Select(t => t.Definition["Operation"].InnerText));
         }
     }
 }
